@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Interactivity;
-using FenvaRia.Licensing.Common.Utils.Implementation.Extensions;
+using Utils.Implementation.Extensions;
 namespace FenvaRia.Licensing.Common.Dialogs.Progress
 {
     /// <summary>
