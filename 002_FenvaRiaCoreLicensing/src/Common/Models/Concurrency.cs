@@ -53,7 +53,7 @@ namespace FenvaRia.Core.Licensing.Common.Models {
       }
 
       var countTriggerFlag = CountTriggerLookup.ContainsKey(countType) ?
-        CountTriggerLookup[countType] : CountTrigger.None;
+        CountTriggerLookup[countType] : CountTrigger.Undefined;
 
       // Any seats text other than "unlimited" must be an integer, or Convert throws.
       return new Concurrency(

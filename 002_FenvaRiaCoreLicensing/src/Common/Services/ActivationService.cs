@@ -166,12 +166,12 @@ namespace FenvaRia.Core.Licensing.Common.Services
                     return substring;
                 }
 
-                throw new LicensingException(Resources.ActivationService_GetV2CFromResponse_Invalid_product_key_);
+                throw new LicensingException(Properties.Resources.ActivationService_GetV2CFromResponse_Invalid_product_key_);
             }
 
             // A reply without the SOAP Envelope/Body path is reported as a malformed server
             // response.
-            throw new LicensingException(Resources.ActivationService_GetV2CFromResponse_Server_response_has_invalid_format);
+            throw new LicensingException(Properties.Resources.ActivationService_GetV2CFromResponse_Server_response_has_invalid_format);
         }
 
         private HttpWebRequest CreateRequest()

@@ -25,7 +25,7 @@ namespace FenvaRia.Core.Licensing.Common.Services
         public HaspInfo(int productId)
         {
             var scope = Strings.ProductScope(productId);
-            var format = Resources.HaspInfoQuery;
+            var format = Properties.Resources.HaspInfoQuery;
 
             var c2v = string.Empty;
             ExceptionChecking.CheckHaspStatus(HaspWrapper.GetInfo(scope, format, "VENDOR_CODE_PLACEHOLDER", ref c2v),

@@ -122,7 +122,7 @@ namespace FenvaRia.Core.Licensing.Common.Services {
         {
             var envProtect = string.Empty;
 
-            ExceptionChecking.CheckHaspStatus(HaspWrapper.GetInfo("<?xml version=\"1.0\" encoding=\"UTF-8\" ?><haspscope/>", Resources.HaspDebugQuery, Resources.HaspVendorCode, ref envProtect), "GetInfo");
+            ExceptionChecking.CheckHaspStatus(HaspWrapper.GetInfo("<?xml version=\"1.0\" encoding=\"UTF-8\" ?><haspscope/>", Properties.Resources.HaspDebugQuery, VendorCode.Code, ref envProtect), "GetInfo");
 
             return envProtect;
         }

@@ -41,12 +41,13 @@ namespace FenvaRia.Core.Licensing.Activation.Helpers.Logging
         }
 
         /// <summary>
-        /// Writes nothing in either branch, so diagnostic messages never reach the log.
+        /// Writes non-empty messages at NLog's Debug level.
         /// </summary>
         public void Diagnostic(string message)
         {
             if (mLogger != null && !String.IsNullOrEmpty(message))
             {
+                mLogger.Debug(message);
             }
         }
     }

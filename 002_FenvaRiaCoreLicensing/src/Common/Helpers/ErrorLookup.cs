@@ -1,0 +1,187 @@
+using Aladdin.HASP;
+
+namespace FenvaRia.Core.Licensing.Common.Helpers
+{
+    using FenvaRia.Core.Licensing.Properties;
+
+    /// <summary>
+    /// Finds the text that describes a status of the key runtime.
+    /// </summary>
+    internal static class ErrorLookup
+    {
+        /// <summary>
+        /// The matching Resources.HASP_* text, or HASP_UnknownError for a status it does not
+        /// know.
+        /// </summary>
+        internal static string GetStatusString(HaspStatus status)
+        {
+            switch (status)
+            {
+                case HaspStatus.StatusOk:
+                    return Resources.HASP_Success;
+                case HaspStatus.LocalCommErr:
+                    return Resources.HASP_CommunicationErrorBetweenApplicationAndLocalLM;
+                case HaspStatus.ScopeResultsEmpty:
+                    return Resources.HASP_NoFeatureMatchingScopeFound;
+                case HaspStatus.AlreadyLoggedIn:
+                    return Resources.HASP_AlreadyLoggedIn;
+                case HaspStatus.AlreadyLoggedOut:
+                    return Resources.HASP_AlreadyLoggedOut;
+                case HaspStatus.AnotherUpdateMustBeInstalledFirst:
+                    return Resources.HASP_AnotherUpdateMustBeInstalledFirst;
+                case HaspStatus.BrokenSession:
+                    return Resources.HASP_BrokenSession;
+                case HaspStatus.BufferTooShort:
+                    return Resources.HASP_BufferTooShort;
+                case HaspStatus.ClockOutOfPower:
+                    return Resources.HASP_ClockOutOfPower;
+                case HaspStatus.CloneDetected:
+                    return Resources.HASP_CloneDetected;
+                case HaspStatus.CommunicationErrorBetweenLocalAndRemoteLM:
+                    return Resources.HASP_CommunicationErrorBetweenLocalAndRemoteLM;
+                case HaspStatus.CorruptStorage:
+                    return Resources.HASP_CorruptStorage;
+                case HaspStatus.DeviceError:
+                    return Resources.HASP_DeviceError;
+                case HaspStatus.DriverOrSupportDaemonVersionTooOld:
+                    return Resources.HASP_DriverOrSupportDaemonVersionTooOld;
+                case HaspStatus.FeatureAccessDenied:
+                    return Resources.HASP_FeatureAccessDenied;
+                case HaspStatus.FeatureNotFound:
+                    return Resources.HASP_FeatureNotFound;
+                case HaspStatus.FeatureTypeNotImplemented:
+                    return Resources.HASP_FeatureTypeNotImplemented;
+                case HaspStatus.GenericErrorFromHostSystemCall:
+                    return Resources.HASP_GenericErrorFromHostSystemCall;
+                case HaspStatus.HardwareKeyDriverNotFound:
+                    return Resources.HASP_HardwareKeyDriverNotFound;
+                case HaspStatus.HASP_LMVersionTooOld:
+                    return Resources.HASP_HASP_LMVersionTooOld;
+                case HaspStatus.HASP_SLSecureStorageIOErrorOrUSBrequestError:
+                    return Resources.HASP_HASP_SLSecureStorageIOErrorOrUSBrequestError;
+                case HaspStatus.HASPNotFound:
+                    return Resources.HASP_HASPNotFound;
+                case HaspStatus.HASPUpdateIncompatibleWithThisHardware:
+                    return Resources.HASP_HASPUpdateIncompatibleWithThisHardware;
+                case HaspStatus.IncompatibleFeature:
+                    return Resources.HASP_IncompatibleFeature;
+                case HaspStatus.InternalAPIError:
+                    return Resources.HASP_InternalAPIError;
+                case HaspStatus.InvalidDateTime:
+                    return Resources.HASP_InvalidDateTime;
+                case HaspStatus.InvalidDetachAtion:
+                    return Resources.HASP_InvalidDetachAtion;
+                case HaspStatus.InvalidDuration:
+                    return Resources.HASP_InvalidDuration;
+                case HaspStatus.InvalidFileIdMmemoryDescriptor:
+                    return Resources.HASP_InvalidFileIdMmemoryDescriptor;
+                case HaspStatus.InvalidHandle:
+                    return Resources.HASP_InvalidHandle;
+                case HaspStatus.InvalidMemoryAddress:
+                    return Resources.HASP_InvalidMemoryAddress;
+                case HaspStatus.InvalidObject:
+                    return Resources.HASP_InvalidObject;
+                case HaspStatus.InvalidParameter:
+                    return Resources.HASP_InvalidParameter;
+                case HaspStatus.InvalidPort:
+                    return Resources.HASP_InvalidPort;
+                case HaspStatus.InvalidPortType:
+                    return Resources.HASP_InvalidPortType;
+                case HaspStatus.InvalidProducts:
+                    return Resources.HASP_InvalidProducts;
+                case HaspStatus.InvalidRecipient:
+                    return Resources.HASP_InvalidRecipient;
+                case HaspStatus.InvalidUpdateObject:
+                    return Resources.HASP_InvalidUpdateObject;
+                case HaspStatus.InvalidVendorCode:
+                    return Resources.HASP_InvalidVendorCode;
+                case HaspStatus.InvalidXMLScope:
+                    return Resources.HASP_InvalidXMLScope;
+                case HaspStatus.InvalidXMLSpec:
+                    return Resources.HASP_InvalidXMLSpec;
+                case HaspStatus.InvApiDylib:
+                    return Resources.HASP_InvApiDylib;
+                case HaspStatus.KeyWithRequestedIdWasNotFound:
+                    return Resources.HASP_KeyWithRequestedIdWasNotFound;
+                case HaspStatus.LoginDeniedBecauseOfUserRestrictions:
+                    return Resources.HASP_LoginDeniedBecauseOfUserRestrictions;
+                case HaspStatus.MemoryAllocationFailed:
+                    return Resources.HASP_MemoryAllocationFailed;
+                case HaspStatus.NoApiDylib:
+                    return Resources.HASP_NoApiDylib;
+                case HaspStatus.NoClassicMemoryExtensionBlockAvailable:
+                    return Resources.HASP_NoClassicMemoryExtensionBlockAvailable;
+                case HaspStatus.NotImplemented:
+                    return Resources.HASP_NotImplemented;
+                case HaspStatus.OperationFailed:
+                    return Resources.HASP_OperationFailed;
+                case HaspStatus.RealTimeSupportNotAavailable:
+                    return Resources.HASP_RealTimeSupportNotAavailable;
+                case HaspStatus.RemoteCommErr:
+                    return Resources.HASP_RemoteCommErr;
+                case HaspStatus.RequestedEncryptionAlgorithmNotSupported:
+                    return Resources.HASP_RequestedEncryptionAlgorithmNotSupported;
+                case HaspStatus.RequestNotSupported:
+                    return Resources.HASP_RequestNotSupported;
+                case HaspStatus.SecureChannelCommunicationError:
+                    return Resources.HASP_SecureChannelCommunicationError;
+                case HaspStatus.SignatureCheckFailed:
+                    return Resources.HASP_SignatureCheckFailed;
+                case HaspStatus.SystemTimeHasBeenTampered:
+                    return Resources.HASP_SystemTimeHasBeenTampered;
+                case HaspStatus.TerminalServicesDetected:
+                    return Resources.HASP_TerminalServicesDetected;
+                case HaspStatus.TheFeatureIsExpired:
+                    return Resources.HASP_TheFeatureIsExpired;
+                case HaspStatus.TooManyKeysConnected:
+                    return Resources.HASP_TooManyKeysConnected;
+                case HaspStatus.TooManyOpenFeatures:
+                    return Resources.HASP_TooManyOpenFeatures;
+                case HaspStatus.TooManyProducts:
+                    return Resources.HASP_TooManyProducts;
+                case HaspStatus.TooManyUsers:
+                    return Resources.HASP_TooManyUsers;
+                case HaspStatus.TraceLogNotEnabled:
+                    return Resources.HASP_TraceLogNotEnabled;
+                case HaspStatus.UnknownAlgorithm:
+                    return Resources.HASP_UnknownAlgorithm;
+                case HaspStatus.UnknownError:
+                    return Resources.HASP_UnknownError;
+                case HaspStatus.UnknownInvalidFeatureIdOption:
+                    return Resources.HASP_UnknownInvalidFeatureIdOption;
+                case HaspStatus.UnknownRecipient:
+                    return Resources.HASP_UnknownRecipient;
+                case HaspStatus.UnrecognizedInfoFormat:
+                    return Resources.HASP_UnrecognizedInfoFormat;
+                case HaspStatus.UpdateBlocked:
+                    return Resources.HASP_UpdateBlocked;
+                case HaspStatus.UpdateCounterMismatch:
+                    return Resources.HASP_UpdateCounterMismatch;
+                case HaspStatus.UpdateDataConsistencyCheckFailed:
+                    return Resources.HASP_UpdateDataConsistencyCheckFailed;
+                case HaspStatus.UpdateInstallationNotAllowed:
+                    return Resources.HASP_UpdateInstallationNotAllowed;
+                case HaspStatus.UpdateNotSupportedByThisKey:
+                    return Resources.HASP_UpdateNotSupportedByThisKey;
+                case HaspStatus.UpdateRequestedAckButNoAreaToReturnIt:
+                    return Resources.HASP_UpdateRequestedAckButNoAreaToReturnIt;
+                case HaspStatus.UpdateWasAlreadyInstalled:
+                    return Resources.HASP_UpdateWasAlreadyInstalled;
+                case HaspStatus.UploadError:
+                    return Resources.HASP_UploadError;
+                case HaspStatus.VendorCodeUnknownToAPILibrary:
+                    return Resources.HASP_VendorCodeUnknownToAPILibrary;
+                case HaspStatus.VendorLibCannotBeFound:
+                    return Resources.HASP_VendorLibCannotBeFound;
+                case HaspStatus.VendorLibCannotBeLoaded:
+                    return Resources.HASP_VendorLibCannotBeLoaded;
+                case HaspStatus.VirtualMachineDetected:
+                    return Resources.HASP_VirtualMachineDetected;
+                case HaspStatus.VLibTooOld:
+                    return Resources.HASP_VLibTooOld;
+                default:
+                    return Resources.HASP_UnknownError;
+            }
+        }
+    }
+}

@@ -1,0 +1,98 @@
+/*
+ * Stand-in for the status codes of the key runtime's .NET API, which no package
+ * serves. It holds the statuses the core names and one member for each HASP_* message of the
+ * core's Properties/Resources, so that ErrorLookup can map every status to its text. Members are
+ * named after those messages, except StatusOk (HASP_Success), LocalCommErr
+ * (HASP_CommunicationErrorBetweenApplicationAndLocalLM) and ScopeResultsEmpty
+ * (HASP_NoFeatureMatchingScopeFound).
+ */
+namespace Aladdin.HASP
+{
+    /// <summary>
+    /// The answer of every call to the key runtime; StatusOk is the only success.
+    /// </summary>
+    public enum HaspStatus
+    {
+        StatusOk,
+        LocalCommErr,
+        ScopeResultsEmpty,
+        AlreadyLoggedIn,
+        AlreadyLoggedOut,
+        AnotherUpdateMustBeInstalledFirst,
+        BrokenSession,
+        BufferTooShort,
+        ClockOutOfPower,
+        CloneDetected,
+        CommunicationErrorBetweenLocalAndRemoteLM,
+        CorruptStorage,
+        DeviceError,
+        DriverOrSupportDaemonVersionTooOld,
+        FeatureAccessDenied,
+        FeatureNotFound,
+        FeatureTypeNotImplemented,
+        GenericErrorFromHostSystemCall,
+        HardwareKeyDriverNotFound,
+        HASP_LMVersionTooOld,
+        HASP_SLSecureStorageIOErrorOrUSBrequestError,
+        HASPNotFound,
+        HASPUpdateIncompatibleWithThisHardware,
+        IncompatibleFeature,
+        InternalAPIError,
+        InvalidDateTime,
+        InvalidDetachAtion,
+        InvalidDuration,
+        InvalidFileIdMmemoryDescriptor,
+        InvalidHandle,
+        InvalidMemoryAddress,
+        InvalidObject,
+        InvalidParameter,
+        InvalidPort,
+        InvalidPortType,
+        InvalidProducts,
+        InvalidRecipient,
+        InvalidUpdateObject,
+        InvalidVendorCode,
+        InvalidXMLScope,
+        InvalidXMLSpec,
+        InvApiDylib,
+        KeyWithRequestedIdWasNotFound,
+        LoginDeniedBecauseOfUserRestrictions,
+        MemoryAllocationFailed,
+        NoApiDylib,
+        NoClassicMemoryExtensionBlockAvailable,
+        NotImplemented,
+        OperationFailed,
+        RealTimeSupportNotAavailable,
+        RemoteCommErr,
+        RequestedEncryptionAlgorithmNotSupported,
+        RequestNotSupported,
+        SecureChannelCommunicationError,
+        SignatureCheckFailed,
+        SystemTimeHasBeenTampered,
+        TerminalServicesDetected,
+        TheFeatureIsExpired,
+        TooManyKeysConnected,
+        TooManyOpenFeatures,
+        TooManyProducts,
+        TooManyUsers,
+        TraceLogNotEnabled,
+        UnknownAlgorithm,
+        UnknownError,
+        UnknownInvalidFeatureIdOption,
+        UnknownRecipient,
+        UnrecognizedInfoFormat,
+        UpdateBlocked,
+        UpdateCounterMismatch,
+        UpdateDataConsistencyCheckFailed,
+        UpdateInstallationNotAllowed,
+        UpdateNotSupportedByThisKey,
+        UpdateRequestedAckButNoAreaToReturnIt,
+        UpdateWasAlreadyInstalled,
+        UploadError,
+        VendorCodeUnknownToAPILibrary,
+        VendorLibCannotBeFound,
+        VendorLibCannotBeLoaded,
+        VirtualMachineDetected,
+        VLibTooOld
+    }
+}
