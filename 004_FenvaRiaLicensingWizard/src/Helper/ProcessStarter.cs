@@ -32,7 +32,8 @@ namespace FenvaRia.Licensing.Wizard.Helper
             {
                 // Any failure to launch is logged and published as an ExceptionMessage instead of
                 // thrown, so callers never see the exception.
-                Process.Start(fileName, arguments);
+                // Through the shell, so that links, mail links and documents open in their programs.
+                Process.Start(new ProcessStartInfo(fileName, arguments) { UseShellExecute = true });
             }
             catch (Exception e)
             {

@@ -85,10 +85,9 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
                     ProductKeyInformation productKeyInformation =
                         mEmsNegotiator.GetProductKeyInformation(ProductKeyActivationViewModel.ProductKeyInput);
 
-                    // Replaces the whole collection with a one-item list, so any keys listed
-                    // before are dropped.
+                    // Appends the key to the keys listed before.
                     ProductKeyActivationViewModel.ProductKeysInformationCollection =
-                        new System.Collections.Generic.List<ProductKeyInformation>() {productKeyInformation};
+                        ProductKeyActivationViewModel.ProductKeysInformationCollection.Append(productKeyInformation).ToList();
 
                     // The input is cleared only after a successful lookup, so a failed lookup
                     // leaves the typed key for correction.

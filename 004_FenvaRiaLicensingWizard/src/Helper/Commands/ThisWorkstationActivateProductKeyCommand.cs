@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FenvaRia.Core.Licensing.Activation.Helpers.ProductKeyActivator;
 using FenvaRia.Licensing.Common.Dialogs;
 using FenvaRia.Licensing.Common.PubSub;
@@ -56,9 +57,9 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
                     var productKey = productKeyInformation.ProductKey;
 
                     // Registration happens before activation, using the name and address from the
-                    // registration dialog, only for keys whose level is Begin.
+                    // registration dialog, only for keys whose level is Mandatory.
                     if (productKeyInformation.RegistrationRequiringLevel ==
-                        Core.Licensing.Activation.ExternalServices.Ems.RegistrationRequiringLevel.Begin)
+                        Core.Licensing.Activation.ExternalServices.Ems.RegistrationRequiringLevel.Mandatory)
                         mActivator.Register(productKey,
                             RegistrationDialogViewModel.EmailAddress,
                             RegistrationDialogViewModel.FirstName,
@@ -100,6 +101,8 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
 
         private void RemoveActivatedProductKeys(Dictionary<string, string> exceptions)
         {
+            ProductKeyActivationViewModel.ProductKeysInformationCollection = ProductKeyActivationViewModel
+                .ProductKeysInformationCollection.Where(x => exceptions.ContainsKey(x.ProductKey)).ToList();
         }
     }
 }

@@ -18,11 +18,13 @@ using FenvaRia.Licensing.Wizard.Resources;
 using FenvaRia.Licensing.Wizard.ViewModels;
 using FenvaRia.Licensing.Wizard.ViewModels.Dialogs;
 using FenvaRia.Licensing.Wizard.ViewModels.Interfaces;
-using Properties = FenvaRia.Licensing.Wizard.Properties.Settings;
 #endregion
 
 namespace FenvaRia.Licensing.Wizard.Helper.Factory
 {
+    // Inside the namespace, so that it is found before the namespace FenvaRia.Licensing.Wizard.Properties.
+    using Properties = FenvaRia.Licensing.Wizard.Properties.Settings;
+
     /// <summary>
     ///     Produces the different ViewModels.
     /// </summary>

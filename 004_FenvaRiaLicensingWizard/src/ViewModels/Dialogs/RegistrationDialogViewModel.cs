@@ -117,7 +117,7 @@ public class RegistrationDialogViewModel : ViewModelBase, IRegistrationDialogVie
         {
             yield return new ActionItem(RegistrationCommand, StringResources.DialogActionItemOk)
             {
-                ActionType = ActionType.Primary
+                ActionType = ActionType.Default
             };
 
             // The command parameter is ignored, and cancelling only raises Closing.
@@ -126,7 +126,7 @@ public class RegistrationDialogViewModel : ViewModelBase, IRegistrationDialogVie
                 InvokeClosing();
             }, StringResources.DialogActionItemCancel)
             {
-                ActionType = ActionType.Secondary
+                ActionType = ActionType.Cancel
             };
         }
     }

@@ -1,0 +1,59 @@
+using System;
+using System.Linq;
+using FenvaRia.Core.Licensing.Activation.ExternalServices.Ems;
+using FenvaRia.Core.Licensing.Activation.ExternalServices.Hasp;
+using FenvaRia.Licensing.Common.Dialogs;
+using FenvaRia.Licensing.Common.PubSub;
+using FenvaRia.Licensing.Wizard.Helper.Factory;
+using FenvaRia.Licensing.Wizard.ViewModels;
+using FenvaRia.Licensing.Wizard.ViewModels.Interfaces;
+
+namespace FenvaRia.Licensing.Wizard.Helper.Commands
+{
+    /// <summary>
+    /// Adds the typed product key; input holding several keys opens the multiple licence keys
+    /// dialog for them instead.
+    /// </summary>
+    public class AddMultipleProductKeysCommand : AddProductKeyCommandBase
+    {
+        private readonly IDialogPresenter mDialogPresenter;
+        private readonly IViewModelFactory mViewModelFactory;
+
+        /// <summary>
+        /// Initializes the command with the same dependencies as <see cref="AddProductKeyCommandBase"/>.
+        /// </summary>
+        public AddMultipleProductKeysCommand(
+            IMessageBroker messageBroker,
+            IDialogPresenter dialogPresenter,
+            IViewModelFactory viewModelFactory,
+            IEmsNegotiator emsNegotiator, IHaspNegotiator haspNegotiator,
+            IProductKeyActivationViewModel productKeyActivationViewModel)
+            : base(messageBroker, dialogPresenter, viewModelFactory, emsNegotiator, haspNegotiator,
+                productKeyActivationViewModel)
+        {
+            mDialogPresenter = dialogPresenter;
+            mViewModelFactory = viewModelFactory;
+        }
+
+        protected override void OnExecute(object parameter)
+        {
+            var productKeys = ProductKeyActivationViewModel.ProductKeyInput
+                .Split(StringHelper.Separators.ToArray(), StringSplitOptions.RemoveEmptyEntries);
+
+            // One key takes the base's lookup.
+            if (productKeys.Length <= 1)
+            {
+                base.OnExecute(parameter);
+                return;
+            }
+
+            // Several keys are handed to the dialog, one per line; the input is cleared once the
+            // dialog is closed.
+            var dialogViewModel = mViewModelFactory.CreateMultipleLicenceKeysEntryDialogViewModel(ProductKeyActivationViewModel);
+            dialogViewModel.ProductKeysText = string.Join(Environment.NewLine, productKeys);
+            mDialogPresenter.ShowDialog(dialogViewModel);
+
+            ProductKeyActivationViewModel.ProductKeyInput = "";
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FenvaRia.Core.Licensing.Activation.ExternalServices.Ems;
+using FenvaRia.Core.Licensing.Activation.Helpers.ProductKeyActivator;
+using FenvaRia.Core.Licensing.Activation.Helpers.TransferFile;
+using FenvaRia.Licensing.Common.Dialogs;
+using FenvaRia.Licensing.Common.PubSub;
+using FenvaRia.Licensing.Wizard.Helper.Factory;
+using FenvaRia.Licensing.Wizard.Helper.Message;
+using FenvaRia.Licensing.Wizard.ViewModels.Dialogs;
+using FenvaRia.Licensing.Wizard.ViewModels.Interfaces;
+
+namespace FenvaRia.Licensing.Wizard.Helper.Commands
+{
+    /// <summary>
+    /// Activates every listed product key for the workstation whose request file was imported and
+    /// saves the results as its activation response file.
+    /// </summary>
+    public class AnotherWorkstationActivateProductKeyCommand : ActivateProductKeyCommand
+    {
+        private readonly IOfflineActivationProcessViewModel mOfflineActivationProcessViewModel;
+        private readonly IViewModelFactory mViewModelFactory;
+        private readonly IAnotherWorkstationProductKeyActivator mActivator;
+        private readonly ILicenseArchiveSaver mLicenseArchiveSaver;
+
+        /// <summary>
+        /// Creates the command; the activator takes the fingerprint from the request file's
+        /// content and the process view model holds the response file path.
+        /// </summary>
+        public AnotherWorkstationActivateProductKeyCommand(
+            IProductKeyActivationViewModel productKeyActivationViewModel,
+            IRegistrationDialogViewModel registrationDialogViewModel,
+            IOfflineActivationProcessViewModel offlineActivationProcessViewModel,
+            IMessageBroker messageBroker,
+            IDialogPresenter dialogPresenter,
+            IViewModelFactory viewModelFactory,
+            IAnotherWorkstationProductKeyActivator activator,
+            ILicenseArchiveSaver licenseArchiveSaver) :
+            base(productKeyActivationViewModel, messageBroker, dialogPresenter, registrationDialogViewModel)
+        {
+            mOfflineActivationProcessViewModel = offlineActivationProcessViewModel;
+            mViewModelFactory = viewModelFactory;
+            mActivator = activator;
+            mLicenseArchiveSaver = licenseArchiveSaver;
+        }
+
+        /// <summary>
+        /// Returns early without touching any key when no fingerprint is obtained.
+        /// </summary>
+        protected override void Activating()
+        {
+            var fingerPrint = TryGetFingerprint(mActivator);
+            if (fingerPrint == null)
+                return;
+
+            // Licence updates by product key, and error messages by product key.
+            var results = new Dictionary<string, string>();
+            var exceptions = new Dictionary<string, string>();
+
+            foreach (var productKeyInformation in ProductKeyActivationViewModel.ProductKeysInformationCollection)
+            {
+                try
+                {
+                    var productKey = productKeyInformation.ProductKey;
+
+                    if (productKeyInformation.RegistrationRequiringLevel == RegistrationRequiringLevel.Mandatory)
+                        mActivator.Register(productKey,
+                            RegistrationDialogViewModel.EmailAddress,
+                            RegistrationDialogViewModel.FirstName,
+                            RegistrationDialogViewModel.LastName);
+
+                    results.Add(productKey, mActivator.Activate(productKey, fingerPrint));
+                }
+                catch (Exception e)
+                {
+                    exceptions.Add(productKeyInformation.ProductKey, e.Message);
+                }
+            }
+
+            // Failures are shown and only the failed keys stay listed.
+            if (exceptions.Count > 0)
+            {
+                DialogPresenter.ShowDialog(new ExceptionListDialogViewModel(exceptions));
+
+                ProductKeyActivationViewModel.ProductKeysInformationCollection = ProductKeyActivationViewModel
+                    .ProductKeysInformationCollection.Where(x => exceptions.ContainsKey(x.ProductKey)).ToList();
+            }
+
+            if (results.Count == 0)
+                return;
+
+            try
+            {
+                var fileName = mOfflineActivationProcessViewModel.FilePath;
+                mLicenseArchiveSaver.SaveLicenseDataResponse(results, fileName);
+
+                MessageBroker.Publish(new MainWindowViewNavigationMessage(
+                    mViewModelFactory.CreateActivationResponseOpenFileExplorerViewModel(fileName)));
+            }
+            catch (Exception e)
+            {
+                MessageBroker.Publish(new ExceptionMessage(e));
+            }
+        }
+    }
+}
