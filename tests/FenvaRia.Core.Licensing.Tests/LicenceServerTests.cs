@@ -50,7 +50,7 @@ namespace FenvaRia.Core.Licensing.Tests
         }
 
         [Fact]
-        public void MultipleKeyLookupReturnsNoInformationAndOneInvalidKeyPerKey()
+        public void MultipleKeyLookupReturnsOneInvalidKeyWithTheReasonPerKey()
         {
             IEnumerable<InvalidKeyDescription> invalidKeys;
             IEnumerable<ProductKeyInformation> informations =
@@ -58,14 +58,6 @@ namespace FenvaRia.Core.Licensing.Tests
 
             Assert.Empty(informations);
             Assert.Equal(new[] { "KEY-1", "KEY-2" }, invalidKeys.Select(description => description.InvalidKey));
-        }
-
-        [Fact]
-        public void EachInvalidKeyCarriesTheServerReason()
-        {
-            IEnumerable<InvalidKeyDescription> invalidKeys;
-            CreateNegotiator().GetMultipleProductKeysInformations(new[] { "KEY-1", "KEY-2" }, out invalidKeys);
-
             Assert.All(invalidKeys, description => Assert.Equal(mRefusal, description.ProblemDescription));
         }
 
