@@ -18,8 +18,8 @@ namespace Aladdin.HASP
         }
 
         /// <summary>
-        /// The feature's id.
+        /// The feature's id; only Hasp's comparison reads it, the core does not.
         /// </summary>
-        public int FeatureId { get; }
+        internal int FeatureId { get; }
     }
 }

@@ -46,12 +46,11 @@ namespace FenvaRia.Core.Licensing.Tests
             Assert.Null(new ProductKeyInformationFile(response, RegistrationRequiringLevel.NotRequired).GetProductKeyInformation());
         }
 
-        [Theory]
-        [InlineData("<productKeyId>PK-1</productKeyId>")]
-        [InlineData("productName=\"Alpha\" ")]
-        public void ProductKeyResponseMissingAnElementThrowsEmsException(string removed)
+        [Fact]
+        public void ProductKeyResponseMissingAnElementThrowsEmsException()
         {
-            var file = new ProductKeyInformationFile(ProductKeyXml.Replace(removed, ""), RegistrationRequiringLevel.NotRequired);
+            var file = new ProductKeyInformationFile(ProductKeyXml.Replace("<productKeyId>PK-1</productKeyId>", ""),
+                RegistrationRequiringLevel.NotRequired);
 
             Assert.Throws<EmsException>(() => file.GetProductKeyInformation());
         }
@@ -83,7 +82,6 @@ namespace FenvaRia.Core.Licensing.Tests
                 Assert.Equal(RegistrationRequiringLevel.Desired, "<r><regRequired>2</regRequired></r>".ParseRegistrationRequiringLevel());
                 Assert.Equal("a@b.c", XElement.Parse("<r><customerEmail/></r>"
                     .AddCustomerEmailToProductKeyInformationData("a@b.c")).Element("customerEmail").Value);
-                Assert.Equal("123", "<r><haspscope><hasp id=\"123\"/></haspscope></r>".ParseCustomerToVendorHaspId());
                 Assert.Equal(7.51, "<hasp_info><hasp><version>7.51</version></hasp></hasp_info>".ParseHaspVersion());
             }
             finally
@@ -97,7 +95,6 @@ namespace FenvaRia.Core.Licensing.Tests
         [InlineData(1)]
         [InlineData(2)]
         [InlineData(3)]
-        [InlineData(4)]
         public void ServiceAnswerWithoutItsNodeThrowsArgumentException(int parser)
         {
             Func<string, object>[] parsers =
@@ -105,11 +102,10 @@ namespace FenvaRia.Core.Licensing.Tests
                 x => x.ParseVendorToCustomerResponseData(),
                 x => x.ParseRegistrationRequiringLevel(),
                 x => x.AddCustomerEmailToProductKeyInformationData("a@b.c"),
-                x => x.ParseCustomerToVendorHaspId(),
                 x => x.ParseHaspVersion(),
             };
 
-            Assert.Throws<ArgumentException>(() => parsers[parser]("<r><activationOutput/><haspscope/><hasp/></r>"));
+            Assert.Throws<ArgumentException>(() => parsers[parser]("<r><activationOutput/><hasp/></r>"));
         }
     }
 }

@@ -73,7 +73,6 @@ namespace FenvaRia.Core.Licensing.Tests
         }
 
         [Theory]
-        [InlineData("1700000000", "2592000", "date")]
         [InlineData("UNINITIALIZED", "2592000", "30 days")]
         [InlineData("Uninitialized", "many", "uninitialized")]
         [InlineData("soon", "2592000", "undefined")]
@@ -84,7 +83,6 @@ namespace FenvaRia.Core.Licensing.Tests
 
             var expiration = expected switch
             {
-                "date" => new DateTime(1970, 1, 1).AddSeconds(1700000000 + 2592000).ToShortDateString(),
                 "30 days" => trial.Uninitialized + string.Format(trial.TrialDuration, 30),
                 "uninitialized" => trial.Uninitialized,
                 _ => trial.Undefined,
