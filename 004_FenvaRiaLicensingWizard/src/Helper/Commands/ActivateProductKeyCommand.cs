@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using FenvaRia.Core.Licensing.Activation.ExternalServices.Ems;
 using FenvaRia.Core.Licensing.Activation.Helpers.ProductKeyActivator;
@@ -75,6 +76,15 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
                 MessageBroker.Publish(new ExceptionMessage(e));
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Leaves only the keys that failed, those named in exceptions, in the list.
+        /// </summary>
+        protected void RemoveActivatedProductKeys(Dictionary<string, string> exceptions)
+        {
+            ProductKeyActivationViewModel.ProductKeysInformationCollection = ProductKeyActivationViewModel
+                .ProductKeysInformationCollection.Where(x => exceptions.ContainsKey(x.ProductKey)).ToList();
         }
 
         protected override void OnExecute(object parameter)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using FenvaRia.Core.Licensing.Activation.ExternalServices.Ems;
 using FenvaRia.Core.Licensing.Activation.Helpers.ProductKeyActivator;
 using FenvaRia.Core.Licensing.Activation.Helpers.TransferFile;
@@ -83,8 +82,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
             {
                 DialogPresenter.ShowDialog(new ExceptionListDialogViewModel(exceptions));
 
-                ProductKeyActivationViewModel.ProductKeysInformationCollection = ProductKeyActivationViewModel
-                    .ProductKeysInformationCollection.Where(x => exceptions.ContainsKey(x.ProductKey)).ToList();
+                RemoveActivatedProductKeys(exceptions);
             }
 
             if (results.Count == 0)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using FenvaRia.Core.Licensing.Activation.Helpers.ProductKeyActivator;
 using FenvaRia.Licensing.Common.Dialogs;
 using FenvaRia.Licensing.Common.PubSub;
@@ -96,13 +95,6 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
             // Published in both cases, because some keys may have been activated even when others
             // failed.
             MessageBroker.Publish(new LicenseInformationRefreshingMessage());
-        }
-
-
-        private void RemoveActivatedProductKeys(Dictionary<string, string> exceptions)
-        {
-            ProductKeyActivationViewModel.ProductKeysInformationCollection = ProductKeyActivationViewModel
-                .ProductKeysInformationCollection.Where(x => exceptions.ContainsKey(x.ProductKey)).ToList();
         }
     }
 }
