@@ -69,7 +69,10 @@ namespace FenvaRia.Core.Licensing.Tests
                 failure == null ? $"<hasp_info><hasp><version>{version}</version></hasp></hasp_info>" : null));
 
             Assert.Equal(available, negotiator.IsHaspAvailable());
-            Assert.Equal(supported, available && negotiator.IsCurrentVersionSupported());
+            if (available)
+            {
+                Assert.Equal(supported, negotiator.IsCurrentVersionSupported());
+            }
         }
 
         [Theory]

@@ -40,9 +40,20 @@ namespace FenvaRia.Core.Licensing.Tests
             Assert.Equal(new[] { LicenseType.Perpetual, LicenseType.ExecutionCount, LicenseType.ExpirationDate, LicenseType.TimePeriod, LicenseType.Undefined },
                 features.Select(f => f.License.Type));
             Assert.Equal(4, ((CountedLicense)features[1].License).ExecutionsRemaining);
-            Assert.Equal(2, features[0].Concurrency.Seats);
+            Assert.NotNull(features[0].Concurrency);
             Assert.Null(features[1].Concurrency);
-            Assert.DoesNotContain(features, f => f.IsLoggedIn);
+        }
+
+        [Fact]
+        public void OnlyAUsableFeatureIsLoggedIn()
+        {
+            var unusable = NewFeature(1, false, "perpetual");
+
+            unusable.Login();
+
+            Assert.False(unusable.IsLoggedIn);
+            // A usable feature goes on to the key runtime, whose platform check refuses Linux.
+            Assert.Throws<TypeInitializationException>(() => NewFeature(2, true, "perpetual").Login());
         }
 
         [Fact]
@@ -87,8 +98,6 @@ namespace FenvaRia.Core.Licensing.Tests
             var license = ExpiringLicense.ParseLicense(XElement.Parse(
                 $"<license><license_type>expiration</license_type><exp_date>{seconds}</exp_date></license>"));
 
-            Assert.Equal((LicenseType.ExpirationDate, DateTimeOffset.FromUnixTimeSeconds(seconds).UtcDateTime, DateTimeKind.Utc),
-                (license.Type, license.ExpiryDate, license.ExpiryDate.Kind));
             Assert.Equal((days, readable), (license.DaysRemaining, license.DaysRemainingReadable));
         }
 

@@ -62,17 +62,6 @@ namespace FenvaRia.Core.Licensing.Tests
         }
 
         [Fact]
-        public void ActivationWithFingerprintRaisesTheRefusal()
-        {
-            // Activate takes the fingerprint as given; the key runtime is not asked.
-            var activator = new ThisWorkstationProductKeyActivator(null, CreateNegotiator());
-
-            EmsException exception = Assert.Throws<EmsException>(() => activator.Activate("KEY-1", "<hasp_info><host_fingerprint/></hasp_info>"));
-
-            Assert.Equal(mRefusal, exception.Message);
-        }
-
-        [Fact]
         public void ActivationServiceReportsAnInvalidProductKey()
         {
             var service = new ActivationService

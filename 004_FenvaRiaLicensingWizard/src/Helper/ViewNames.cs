@@ -29,5 +29,6 @@ namespace FenvaRia.Licensing.Wizard.Helper
         public const string AboutDialog = "AboutDialog";
         public const string LicenseManagerNotAvailable = "LicenseManagerNotAvailable";
         public const string NotSupportedVersionDialog = "NotSupportedVersionDialog";
+        public const string MultipleLicenceKeysEntryDialog = "MultipleLicenceKeysEntryDialog";
     }
 }

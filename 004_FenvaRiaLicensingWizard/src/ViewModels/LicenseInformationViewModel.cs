@@ -20,11 +20,11 @@ namespace FenvaRia.Licensing.Wizard.ViewModels
             FeatureName = featureNameSolver.GetOfficialNameForId(FeatureId) ?? licenseInformation.Feature.Name;
             ProductId = licenseInformation.Product.Id;
             ProductName = productNameSolver.GetOfficialNameForId(ProductId) ?? licenseInformation.Product.Name;
-            LicenseType = licenseInformation.LicenseType.Type;
-            Expiration = licenseInformation.LicenseType.Expiration;
-            HaspId = licenseInformation.HaspContainer.Id;
-            HaspType = licenseInformation.HaspContainer.Type;
-            HaspFirmwareVersion = licenseInformation.HaspContainer.FirmwareVersion;
+            LicenseType = licenseInformation.LicenseType?.Type;
+            Expiration = licenseInformation.LicenseType?.Expiration;
+            HaspId = licenseInformation.HaspContainer?.Id;
+            HaspType = licenseInformation.HaspContainer?.Type;
+            HaspFirmwareVersion = licenseInformation.HaspContainer?.FirmwareVersion;
         }
 
         /// <summary>

@@ -109,10 +109,15 @@ namespace FenvaRia.Core.Licensing.Common.Models
 
         /// <summary>
         /// Opens a session on this feature within its product; a failed status throws a
-        /// LicensingException.
+        /// LicensingException. A feature the runtime reports as not usable is not logged in.
         /// </summary>
         public void Login()
         {
+            if (!IsUsable)
+            {
+                return;
+            }
+
             mHasp = new HaspWrapper(new HaspFeature(Id));
             ExceptionChecking.CheckHaspStatus(mHasp.Login(VendorCode.Code, Strings.ProductScope(mProductId)), "Login");
         }

@@ -32,8 +32,14 @@ namespace FenvaRia.Licensing.Common.Dialogs.Progress
         /// <param name="e"></param>
         private void OnViewLoaded(object sender, RoutedEventArgs e)
         {
-            // The DataContext is expected to be a ProgressDialogViewModel, which
-            // DialogPresenter.Show sets before ShowDialog. A different context fails at the cast.
+            // The DataContext is a ProgressDialogViewModel or a MonitoredProgressDialogViewModel
+            // (both name this view), which DialogPresenter.Show sets before ShowDialog.
+            if (AssociatedObject.DataContext is MonitoredProgressDialogViewModel monitored)
+            {
+                monitored.Start();
+                return;
+            }
+
             AssociatedObject.DataContext.DoCast<ProgressDialogViewModel>().Start();
         }
     }

@@ -16,9 +16,6 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
     /// </summary>
     public class AddMultipleProductKeysCommand : AddProductKeyCommandBase
     {
-        private readonly IDialogPresenter mDialogPresenter;
-        private readonly IViewModelFactory mViewModelFactory;
-
         /// <summary>
         /// Initializes the command with the same dependencies as <see cref="AddProductKeyCommandBase"/>.
         /// </summary>
@@ -31,8 +28,6 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
             : base(messageBroker, dialogPresenter, viewModelFactory, emsNegotiator, haspNegotiator,
                 productKeyActivationViewModel)
         {
-            mDialogPresenter = dialogPresenter;
-            mViewModelFactory = viewModelFactory;
         }
 
         protected override void OnExecute(object parameter)
@@ -40,9 +35,16 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
             var productKeys = ProductKeyActivationViewModel.ProductKeyInput
                 .Split(StringHelper.Separators.ToArray(), StringSplitOptions.RemoveEmptyEntries);
 
-            // One key takes the base's lookup.
-            if (productKeys.Length <= 1)
+            // Input of separators only adds nothing.
+            if (productKeys.Length == 0)
             {
+                return;
+            }
+
+            // One key takes the base's lookup, as split from the input.
+            if (productKeys.Length == 1)
+            {
+                ProductKeyActivationViewModel.ProductKeyInput = productKeys[0];
                 base.OnExecute(parameter);
                 return;
             }

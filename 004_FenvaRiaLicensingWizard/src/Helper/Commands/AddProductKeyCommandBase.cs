@@ -21,8 +21,8 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
     {
         protected readonly IProductKeyActivationViewModel ProductKeyActivationViewModel;
 
-        private readonly IDialogPresenter mDialogPresenter;
-        private readonly IViewModelFactory mViewModelFactory;
+        protected readonly IDialogPresenter mDialogPresenter;
+        protected readonly IViewModelFactory mViewModelFactory;
         private readonly IEmsNegotiator mEmsNegotiator;
         private readonly IHaspNegotiator mHaspNegotiator;
         private readonly IMessageBroker mMessageBroker;

@@ -52,8 +52,9 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
                 return;
             }
 
-            // The metadata lets the other workstation show this machine's local time and zone.
-            var metadata = new LicenseMetadata { LocalTime = now };
+            // The metadata lets the other workstation show this machine's local time and zone; the
+            // time is kept as wall-clock time so reading it elsewhere does not convert it.
+            var metadata = new LicenseMetadata { LocalTime = DateTime.SpecifyKind(now, DateTimeKind.Unspecified) };
             metadata.SetTimeZoneInfo(TimeZoneInfo.Local);
 
             var saved = false;

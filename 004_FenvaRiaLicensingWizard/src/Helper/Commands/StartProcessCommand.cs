@@ -9,15 +9,14 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
     /// </summary>
     public class StartProcessCommand : CommandBase
     {
-        private readonly IMessageBroker mMessageBroker;
         private readonly IProcessStarter mProcessStarter;
 
         /// <summary>
-        /// Creates the command.
+        /// Creates the command; failures are reported through the process starter, not the
+        /// message broker.
         /// </summary>
         public StartProcessCommand(IMessageBroker messageBroker, IProcessStarter processStarter)
         {
-            mMessageBroker = messageBroker;
             mProcessStarter = processStarter;
         }
 

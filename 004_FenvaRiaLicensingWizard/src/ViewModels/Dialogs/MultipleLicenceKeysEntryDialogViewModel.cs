@@ -19,6 +19,7 @@ using FenvaRia.Licensing.Common.DataTemplates;
 using FenvaRia.Licensing.Common.Dialogs;
 using FenvaRia.Licensing.Common.PubSub;
 using FenvaRia.Licensing.Common.ViewModels;
+using FenvaRia.Licensing.Wizard.Helper;
 using FenvaRia.Licensing.Wizard.Helper.Factory;
 using FenvaRia.Licensing.Wizard.Helper.Message;
 using FenvaRia.Licensing.Wizard.Resources;
@@ -26,7 +27,7 @@ using FenvaRia.Licensing.Wizard.ViewModels.Interfaces;
 
 namespace FenvaRia.Licensing.Wizard.ViewModels.Dialogs
 {
-    [ViewModel("MultipleLicenceKeysEntryDialog")]
+    [ViewModel(ViewNames.MultipleLicenceKeysEntryDialog)]
     public class MultipleLicenceKeysEntryDialogViewModel : ViewModelBase, IDialogViewModel
     {
         #region private fields
