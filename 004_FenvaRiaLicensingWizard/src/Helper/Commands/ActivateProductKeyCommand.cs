@@ -8,6 +8,7 @@ using FenvaRia.Licensing.Common.Dialogs;
 using FenvaRia.Licensing.Common.PubSub;
 using FenvaRia.Licensing.Wizard.Helper.Message;
 using FenvaRia.Licensing.Wizard.Resources;
+using FenvaRia.Licensing.Wizard.ViewModels.Dialogs;
 using FenvaRia.Licensing.Wizard.ViewModels.Interfaces;
 
 namespace FenvaRia.Licensing.Wizard.Helper.Commands
@@ -76,6 +77,50 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
                 MessageBroker.Publish(new ExceptionMessage(e));
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Registers (only where a key's level is Mandatory, with the registration dialog's name
+        /// and address) and activates each listed key with the fingerprint, handing each
+        /// activation result to <paramref name="activated"/>. A failure in one key is recorded
+        /// and the loop moves on; failures are then shown together and only the failed keys stay
+        /// listed. Returns whether every key succeeded.
+        /// </summary>
+        protected bool ActivateListedKeys(IProductKeyActivator activator, string fingerPrint,
+            Action<string, string> activated)
+        {
+            // Maps each failing product key to its error message so the dialog can list them all
+            // together.
+            var exceptions = new Dictionary<string, string>();
+
+            foreach (var productKeyInformation in ProductKeyActivationViewModel.ProductKeysInformationCollection)
+            {
+                try
+                {
+                    var productKey = productKeyInformation.ProductKey;
+
+                    if (productKeyInformation.RegistrationRequiringLevel == RegistrationRequiringLevel.Mandatory)
+                        activator.Register(productKey,
+                            RegistrationDialogViewModel.EmailAddress,
+                            RegistrationDialogViewModel.FirstName,
+                            RegistrationDialogViewModel.LastName);
+
+                    activated(productKey, activator.Activate(productKey, fingerPrint));
+                }
+                catch (Exception e)
+                {
+                    // Add throws if the same product key fails twice, so the list is expected to
+                    // hold each key only once.
+                    exceptions.Add(productKeyInformation.ProductKey, e.Message);
+                }
+            }
+
+            if (exceptions.Count == 0)
+                return true;
+
+            DialogPresenter.ShowDialog(new ExceptionListDialogViewModel(exceptions));
+            RemoveActivatedProductKeys(exceptions);
+            return false;
         }
 
         /// <summary>

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using FenvaRia.Core.Licensing.Activation.ExternalServices.Ems;
 using FenvaRia.Core.Licensing.Activation.Helpers.ProductKeyActivator;
 using FenvaRia.Core.Licensing.Activation.Helpers.TransferFile;
 using FenvaRia.Licensing.Common.Dialogs;
 using FenvaRia.Licensing.Common.PubSub;
 using FenvaRia.Licensing.Wizard.Helper.Factory;
 using FenvaRia.Licensing.Wizard.Helper.Message;
-using FenvaRia.Licensing.Wizard.ViewModels.Dialogs;
 using FenvaRia.Licensing.Wizard.ViewModels.Interfaces;
 
 namespace FenvaRia.Licensing.Wizard.Helper.Commands
@@ -53,37 +51,10 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
             if (fingerPrint == null)
                 return;
 
-            // Licence updates by product key, and error messages by product key.
+            // Licence updates by product key; failures are shown and only the failed keys stay
+            // listed.
             var results = new Dictionary<string, string>();
-            var exceptions = new Dictionary<string, string>();
-
-            foreach (var productKeyInformation in ProductKeyActivationViewModel.ProductKeysInformationCollection)
-            {
-                try
-                {
-                    var productKey = productKeyInformation.ProductKey;
-
-                    if (productKeyInformation.RegistrationRequiringLevel == RegistrationRequiringLevel.Mandatory)
-                        mActivator.Register(productKey,
-                            RegistrationDialogViewModel.EmailAddress,
-                            RegistrationDialogViewModel.FirstName,
-                            RegistrationDialogViewModel.LastName);
-
-                    results.Add(productKey, mActivator.Activate(productKey, fingerPrint));
-                }
-                catch (Exception e)
-                {
-                    exceptions.Add(productKeyInformation.ProductKey, e.Message);
-                }
-            }
-
-            // Failures are shown and only the failed keys stay listed.
-            if (exceptions.Count > 0)
-            {
-                DialogPresenter.ShowDialog(new ExceptionListDialogViewModel(exceptions));
-
-                RemoveActivatedProductKeys(exceptions);
-            }
+            ActivateListedKeys(mActivator, fingerPrint, results.Add);
 
             if (results.Count == 0)
                 return;

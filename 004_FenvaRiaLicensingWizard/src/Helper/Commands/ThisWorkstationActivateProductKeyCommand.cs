@@ -1,11 +1,8 @@
-using System;
-using System.Collections.Generic;
 using FenvaRia.Core.Licensing.Activation.Helpers.ProductKeyActivator;
 using FenvaRia.Licensing.Common.Dialogs;
 using FenvaRia.Licensing.Common.PubSub;
 using FenvaRia.Licensing.Wizard.Helper.Factory;
 using FenvaRia.Licensing.Wizard.Helper.Message;
-using FenvaRia.Licensing.Wizard.ViewModels.Dialogs;
 using FenvaRia.Licensing.Wizard.ViewModels.Interfaces;
 
 namespace FenvaRia.Licensing.Wizard.Helper.Commands
@@ -43,50 +40,11 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
             if (fingerPrint == null)
                 return;
 
-            // Maps each failing product key to its error message so the dialog can list them all
-            // together.
-            var exceptions = new Dictionary<string, string>();
-
-            // Each key is handled on its own: a failure in one key is recorded and the loop moves
-            // on to the next key.
-            foreach (var productKeyInformation in ProductKeyActivationViewModel.ProductKeysInformationCollection)
-            {
-                try
-                {
-                    var productKey = productKeyInformation.ProductKey;
-
-                    // Registration happens before activation, using the name and address from the
-                    // registration dialog, only for keys whose level is Mandatory.
-                    if (productKeyInformation.RegistrationRequiringLevel ==
-                        Core.Licensing.Activation.ExternalServices.Ems.RegistrationRequiringLevel.Mandatory)
-                        mActivator.Register(productKey,
-                            RegistrationDialogViewModel.EmailAddress,
-                            RegistrationDialogViewModel.FirstName,
-                            RegistrationDialogViewModel.LastName);
-
-                    // The activation result is written to the key store straight away, so a later
-                    // key failing does not undo this one.
-                    var activationResult = mActivator.Activate(productKey, fingerPrint);
-                    mActivator.UpdateHasp(productKey, activationResult);
-                }
-                catch (Exception e)
-                {
-                    // Add throws if the same product key fails twice, so the list is expected to
-                    // hold each key only once.
-                    exceptions.Add(productKeyInformation.ProductKey, e.Message);
-                }
-            }
-
-            // With any failure the wizard stays on this page and shows the errors. Only a fully
-            // successful run goes home and clears the cached activation view model.
-            if (exceptions.Count > 0)
-            {
-                var exceptionListViewModel = new ExceptionListDialogViewModel(exceptions);
-                DialogPresenter.ShowDialog(exceptionListViewModel);
-
-                RemoveActivatedProductKeys(exceptions);
-            }
-            else
+            // The activation result is written to the key store straight away, so a later key
+            // failing does not undo this one. With any failure the wizard stays on this page and
+            // shows the errors. Only a fully successful run goes home and clears the cached
+            // activation view model.
+            if (ActivateListedKeys(mActivator, fingerPrint, mActivator.UpdateHasp))
             {
                 MessageBroker.Publish(new MainWindowViewNavigationMessage(mViewModelFactory.CreateHomeViewModel()));
                 MessageBroker.Publish(new ObjectCacheCleanProductKeyActivationViewModelMessage());
