@@ -50,9 +50,9 @@ namespace FenvaRia.Core.Licensing
 
             if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
             {
-                // The folder is chosen from the operating system architecture reported by
-                // RuntimeInformation, not from the process architecture.
-                switch (RuntimeInformation.OSArchitecture)
+                // The folder is chosen from the process architecture, as a 32-bit process on 64-bit
+                // Windows can load only the x86 library.
+                switch (RuntimeInformation.ProcessArchitecture)
                 {
                     case Architecture.X86:
                         path = @"runtimes\win-x86\native";
