@@ -77,7 +77,7 @@ namespace FenvaRia.Licensing.Common.DataTemplates
             var                         candidates = GetViewCandidatesFromAssembly(targetAssembly);
             // После этого проверяем все сборки которые были подключены или (создались) в процессе работы программы
             var                         referenceCandidates = from assembly in AppDomain.CurrentDomain.GetAssemblies().Except(new[] { targetAssembly }) 
-                                          where assembly.GetReferencedAssemblies().Select(Assembly.Load).Contains(typeof(ViewAttribute).Assembly)
+                                          where assembly.GetReferencedAssemblies().Select(reference => reference.Name).Contains(typeof(ViewAttribute).Assembly.GetName().Name)
                                                       let viewCandidates = GetViewCandidatesFromAssembly(assembly)
                                                       from viewCandidate in viewCandidates
                                                       select viewCandidate;

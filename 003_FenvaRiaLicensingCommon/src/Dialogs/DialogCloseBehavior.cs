@@ -24,7 +24,20 @@ namespace FenvaRia.Licensing.Common.Dialogs
         {
             AssociatedObject.DataContextChanged += OnDataContextChanged;
             AssociatedObject.Closing += OnWindowClosing;
+            AssociatedObject.Closed += OnWindowClosed;
             base.OnAttached();
+        }
+
+        private void OnWindowClosed(object sender, EventArgs e)
+        {
+            // A closed window cannot be shown again, so its view model lets go of it; showing the
+            // view model later hooks only the new window.
+            var dialogViewModel = AssociatedObject.DataContext as IDialogViewModel;
+
+            if (dialogViewModel != null)
+            {
+                dialogViewModel.Closing -= OnViewModelClosing;
+            }
         }
 
         private void OnWindowClosing(object sender, CancelEventArgs e)

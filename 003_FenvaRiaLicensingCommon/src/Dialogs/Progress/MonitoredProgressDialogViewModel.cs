@@ -96,7 +96,8 @@ namespace FenvaRia.Licensing.Common.Dialogs.Progress
             // Make sure to start our monitored progress task.
             mTask.Start();
             // ContinueWith with no options runs after success, fault or cancellation alike, so
-            // Closing is raised in every case and any task exception is not rethrown here.
+            // Closing is raised in every case; a task exception is rethrown by whoever holds the
+            // task (ProgressStarter.RunMonitored), not here.
             mTask.ContinueWith(this.ProgressFinished);
         }
 

@@ -76,7 +76,8 @@ namespace FenvaRia.Licensing.Common.Dialogs.Progress
             // Make sure to start our progress task.
             mTask.Start();
             // The continuation runs whether the task completes, faults or is cancelled, so Closing
-            // is always raised; the task's outcome is not inspected.
+            // is always raised; the task's outcome is left to whoever holds the task
+            // (ProgressStarter.Run rethrows a failure once the dialog has closed).
             mTask.ContinueWith(this.ProgressFinished);
         }
 

@@ -51,7 +51,12 @@ namespace FenvaRia.Licensing.Common.Dialogs.Progress
         {
             // The Task is created cold, not started, so the progress view model controls when it
             // runs. Run must not start it, or it would run twice.
-            RunTask(() => new Task(action));
+            var                         task = new Task(action);
+
+            RunTask(() => task);
+            // Only Run holds the task, so a failure of the action is rethrown here once the dialog
+            // has closed, rather than lost.
+            task.GetAwaiter().GetResult();
         }
         /// <summary>
         /// Palaid uzdevumu ar progresa joslas attēlošanu, kā arī norādot dinamiku darbībai.
@@ -76,10 +81,14 @@ namespace FenvaRia.Licensing.Common.Dialogs.Progress
         public void RunMonitored(Action<IProgressMonitor> action)
         {
             // The action captures the same monitor that the dialog shows.
-            RunMonitoredTask(mon => new Task(() =>
+            Task                        task = null;
+
+            RunMonitoredTask(mon => task = new Task(() =>
                                                  {
                                                      action(mon);
                                                  }));
+            // As in Run, a failure of the action is rethrown once the dialog has closed.
+            task.GetAwaiter().GetResult();
         }
     }
 }
