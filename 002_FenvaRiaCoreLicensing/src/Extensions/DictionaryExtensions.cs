@@ -37,7 +37,7 @@ namespace FenvaRia.Core.Licensing.Extensions
 			// The new() constraint guarantees a parameterless constructor. Example: on an empty
 			// dictionary, adding ("a", 1) creates a List<int> holding 1, and a second call adding
 			// ("a", 2) finds the key and gives {1, 2}.
-			var newList = (TList)Activator.CreateInstance(typeof(TList));
+			var newList = new TList();
 
 			// The empty list is stored first and then read back through the indexer to receive the
 			// value.

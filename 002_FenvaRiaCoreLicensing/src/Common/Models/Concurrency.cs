@@ -52,13 +52,13 @@ namespace FenvaRia.Core.Licensing.Common.Models {
         }
       }
 
-      var countTriggerFlag = CountTriggerLookup.ContainsKey(countType) ?
+      var countTrigger = CountTriggerLookup.ContainsKey(countType) ?
         CountTriggerLookup[countType] : CountTrigger.Undefined;
 
       // Any seats text other than "unlimited" must be an integer, or Convert throws.
       return new Concurrency(
         seatsString == "unlimited" ? -1 : Convert.ToInt32(seatsString),
-        countTriggerFlag,
+        countTrigger,
         exportFlags);
     }
   }

@@ -16,13 +16,13 @@ namespace FenvaRia.Core.Licensing.Common.Models {
 
     internal static CountedLicense ParseLicense(XElement licenseElement) {
       // Both counters must exist and be invariant-culture integers, or parsing throws.
-      var elementTotalExecutions = licenseElement.Descendants("counter_fix").First().Value;
-      var elementUsedExecutions = licenseElement.Descendants("counter_var").First().Value;
+      var totalExecutionsText = licenseElement.Descendants("counter_fix").First().Value;
+      var usedExecutionsText = licenseElement.Descendants("counter_var").First().Value;
 
       return new CountedLicense {
         Type = LicenseType.ExecutionCount,
-        ExecutionCount = Convert.ToInt32(elementTotalExecutions, CultureInfo.InvariantCulture),
-        UsedExecutions = Convert.ToInt32(elementUsedExecutions, CultureInfo.InvariantCulture)
+        ExecutionCount = Convert.ToInt32(totalExecutionsText, CultureInfo.InvariantCulture),
+        UsedExecutions = Convert.ToInt32(usedExecutionsText, CultureInfo.InvariantCulture)
       };
     }
   }

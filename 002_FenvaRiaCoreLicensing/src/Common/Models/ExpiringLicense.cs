@@ -11,9 +11,7 @@ namespace FenvaRia.Core.Licensing.Common.Models {
     public int DaysRemaining {
       get {
         // Compared against UtcNow, so ExpiryDate is assumed to be in UTC.
-        var result = ExpiryDate - DateTime.UtcNow;
-
-        double totalDays = result.TotalDays;
+        double totalDays = (ExpiryDate - DateTime.UtcNow).TotalDays;
 
         // Partial days are truncated, so 2.9 days gives 2; any negative span gives -1, which the
         // readable form shows as "Expired".
@@ -24,11 +22,11 @@ namespace FenvaRia.Core.Licensing.Common.Models {
     public string DaysRemainingReadable => DaysRemaining < 0 ? "Expired" : DaysRemaining.ToString();
 
     internal static ExpiringLicense ParseLicense(XElement licenseElement) {
-      var expDateElement =
+      var expDateText =
         licenseElement.Descendants("exp_date").First().Value;
 
       // exp_date holds Unix seconds as an integer string.
-      var expiryDate = DateHelper.FromUnixTime(Convert.ToInt64(expDateElement, CultureInfo.InvariantCulture));
+      var expiryDate = DateHelper.FromUnixTime(Convert.ToInt64(expDateText, CultureInfo.InvariantCulture));
 
       return new ExpiringLicense {
         Type = LicenseType.ExpirationDate,

@@ -93,7 +93,7 @@ namespace FenvaRia.Core.Licensing.Common.Services
                 c2v = c2v.Replace("\r", "&#xD;");
                 c2v = c2v.Replace("\n", "&#xA;");
 
-                var command = string.Format(System.Globalization.CultureInfo.InvariantCulture, CommandFormatString, productKey, c2v);
+                var command = string.Format(CultureInfo.InvariantCulture, CommandFormatString, productKey, c2v);
                 sw.Write(command);
             }
 

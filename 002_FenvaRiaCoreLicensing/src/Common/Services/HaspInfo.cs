@@ -27,12 +27,12 @@ namespace FenvaRia.Core.Licensing.Common.Services
             var scope = Strings.ProductScope(productId);
             var format = Properties.Resources.HaspInfoQuery;
 
-            var c2v = string.Empty;
-            ExceptionChecking.CheckHaspStatus(HaspWrapper.GetInfo(scope, format, "VENDOR_CODE_PLACEHOLDER", ref c2v),
+            var info = string.Empty;
+            ExceptionChecking.CheckHaspStatus(HaspWrapper.GetInfo(scope, format, "VENDOR_CODE_PLACEHOLDER", ref info),
                                            "GetInfo");
 
             using (var reader =
-                    new XmlTextReader(new StringReader(c2v))
+                    new XmlTextReader(new StringReader(info))
                     {
                         WhitespaceHandling = WhitespaceHandling.None
                     })

@@ -19,7 +19,7 @@ namespace FenvaRia.Core.Licensing.Common.Services {
         /// the one chosen for each.
         /// </summary>
         private readonly IDictionary<int, List<Feature>> mLicenses = new Dictionary<int, List<Feature>>();
-        private Dictionary<int, Feature> mFilteredLicenses = new Dictionary<int, Feature>();
+        private Dictionary<int, Feature> mFilteredFeatures = new Dictionary<int, Feature>();
 
         public static int ProductId { get; set; }
 
@@ -36,7 +36,7 @@ namespace FenvaRia.Core.Licensing.Common.Services {
 
         public void UpdateFeatures() {
             mLicenses.Clear();
-            mFilteredLicenses.Clear();
+            mFilteredFeatures.Clear();
 
             foreach (var feat in Feature.LoadFeatures(ProductId)) {
                 mLicenses.AddToValueList(feat.Id, feat);
@@ -44,12 +44,12 @@ namespace FenvaRia.Core.Licensing.Common.Services {
 
             // Replaced rather than refilled, so a FilteredFeatures sequence taken earlier still
             // shows the old set.
-            mFilteredLicenses = FilterLicenses(mLicenses);
+            mFilteredFeatures = FilterLicenses(mLicenses);
         }
 
         public IEnumerable<Feature> Licenses => new List<Feature>(mLicenses.Values.SelectMany(m => m)).AsReadOnly();
 
-        public IEnumerable<Feature> FilteredFeatures => mFilteredLicenses.Values;
+        public IEnumerable<Feature> FilteredFeatures => mFilteredFeatures.Values;
 
         /// <summary>
         /// Picks one license per feature id: a usable perpetual one, else any usable one, else the
@@ -83,18 +83,18 @@ namespace FenvaRia.Core.Licensing.Common.Services {
             return filtered;
         }
 
-        internal Feature GetLicenseById(int featureId) {
-            return mFilteredLicenses.ContainsKey(featureId) ? mFilteredLicenses[featureId] : null;
+        internal Feature GetFeatureById(int featureId) {
+            return mFilteredFeatures.ContainsKey(featureId) ? mFilteredFeatures[featureId] : null;
         }
 
         public bool IsLicensed(int featureId) {
-            var feature = GetLicenseById(featureId);
+            var feature = GetFeatureById(featureId);
             // A feature counts as licensed only once logged in, not merely present on the key.
             return feature?.IsLoggedIn ?? false;
         }
 
         public bool HasPerpetualLicense(int featureId) {
-            var feature = GetLicenseById(featureId);
+            var feature = GetFeatureById(featureId);
             return feature != null && feature.IsLoggedIn && feature.License.Type == LicenseType.Perpetual;
         }
 
@@ -120,11 +120,11 @@ namespace FenvaRia.Core.Licensing.Common.Services {
 
         public static string GetDebugInfo()
         {
-            var envProtect = string.Empty;
+            var debugInfo = string.Empty;
 
-            ExceptionChecking.CheckHaspStatus(HaspWrapper.GetInfo("<?xml version=\"1.0\" encoding=\"UTF-8\" ?><haspscope/>", Properties.Resources.HaspDebugQuery, VendorCode.Code, ref envProtect), "GetInfo");
+            ExceptionChecking.CheckHaspStatus(HaspWrapper.GetInfo("<?xml version=\"1.0\" encoding=\"UTF-8\" ?><haspscope/>", Properties.Resources.HaspDebugQuery, VendorCode.Code, ref debugInfo), "GetInfo");
 
-            return envProtect;
+            return debugInfo;
         }
     }
 }

@@ -20,10 +20,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
         private const string mCrmId = "crmId";
         private const string mRefId = "refId";
         private const string mPhone = "phone";
-        /// <summary>
-        /// The field is named mName but writes an empty fax element.
-        /// </summary>
-        private const string mName = "fax";
+        private const string mFax = "fax";
         private const string mAddresses = "addresses";
         private const string mShippingSameAsBilling = "shippingSameAsBilling";
         private const string mAddress = "address";
@@ -57,7 +54,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
                 new XElement(mCrmId),
                 new XElement(mRefId),
                 new XElement(mPhone),
-                new XElement(mName),
+                new XElement(mFax),
                 new XElement(mAddresses,
                     new XElement(mShippingSameAsBilling, mTrue),
                     new XElement(mAddress,

@@ -36,28 +36,26 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
         /// Keys that raise an EmsException go to the invalid list with their message; other
         /// exceptions stop the loop and propagate.
         /// </summary>
-        public IEnumerable<ProductKeyInformation> GetMultipleProductKeysInformations(IEnumerable<string> productKeys, out IEnumerable<InvalidKeyDescription> invalidKeysDictionary)
+        public IEnumerable<ProductKeyInformation> GetMultipleProductKeysInformations(IEnumerable<string> productKeys, out IEnumerable<InvalidKeyDescription> invalidKeys)
         {
             var productKeyInformations = new List<ProductKeyInformation>();
-            var invalidKeysDescription = new List<InvalidKeyDescription>();
+            var invalidKeyDescriptions = new List<InvalidKeyDescription>();
 
             foreach (var productKey in productKeys)
             {
                 try
                 {
-                    ProductKeyInformationFile productKeyInformation;
                     using (var emsSession = mEmsServer.Login(productKey))
                     {
-                        productKeyInformation = emsSession.GetInformation();
-                        productKeyInformations.Add(productKeyInformation.GetProductKeyInformation());
+                        productKeyInformations.Add(emsSession.GetInformation().GetProductKeyInformation());
                     }
                 }
                 catch (EmsException ex)
                 {
-                    invalidKeysDescription.Add(new InvalidKeyDescription(productKey, AdaptExceptionMessage(ex.Message)));
+                    invalidKeyDescriptions.Add(new InvalidKeyDescription(productKey, AdaptExceptionMessage(ex.Message)));
                 }
             }
-            invalidKeysDictionary = invalidKeysDescription;
+            invalidKeys = invalidKeyDescriptions;
             return productKeyInformations;
         }
 

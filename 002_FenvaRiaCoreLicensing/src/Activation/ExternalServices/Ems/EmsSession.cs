@@ -59,7 +59,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
         {
             // Relative path built from the session's key, for example key ABC gives
             // ws/productKey/ABC.ws.
-            var getUrl = ($"ws/productKey/{mProductKey}.ws");
+            var getUrl = $"ws/productKey/{mProductKey}.ws";
             // The raw GET response and the registration level are handed to
             // ProductKeyInformationFile, which does the parsing.
             return new ProductKeyInformationFile(mHttpCommunicator.Get(getUrl, mCookieContainer), mRegistrationRequiringLevel);
@@ -116,8 +116,8 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
         {
             // The logout POST has an empty body; the cookie in the container identifies which
             // session ends.
-            var getArgs = new HttpArguments("ws/logout.ws", "", cookieContainer, HttpContentType.Application);
-            mHttpCommunicator.Post(getArgs);
+            var logoutArguments = new HttpArguments("ws/logout.ws", "", cookieContainer, HttpContentType.Application);
+            mHttpCommunicator.Post(logoutArguments);
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
         {
             // The current details for the session's key are fetched first, because the update
             // payload is built from that response.
-            var getUrl = ($"ws/productKey/{mProductKey}.ws");
+            var getUrl = $"ws/productKey/{mProductKey}.ws";
             var response = mHttpCommunicator.Get(getUrl, mCookieContainer);
 
             // The target path uses the productKey argument, while the fetch above always uses the

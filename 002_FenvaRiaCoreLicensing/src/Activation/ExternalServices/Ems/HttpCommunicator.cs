@@ -25,7 +25,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
             "There is no internet connection to the EMS service.";
         private readonly ILog mLogger = new Log(typeof(HttpCommunicator));
 
-        readonly Encoding mEncode = Encoding.UTF8;
+        readonly Encoding mEncoding = Encoding.UTF8;
 
         public HttpCommunicator(string baseAddress)
         {
@@ -36,7 +36,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
         {
             // ContentLength must be the UTF-8 byte count, not the string length; for example "ü"
             // is one char but two bytes.
-            byte[] postDataAsByte = mEncode.GetBytes(httpArguments.Data);
+            byte[] postDataAsByte = mEncoding.GetBytes(httpArguments.Data);
 
             WebRequest request = CreateRequest(httpArguments.Url, mPostMethod, postDataAsByte.Length,
                 GetContentType(httpArguments.HttpContentType), httpArguments.CookieContainer);
@@ -67,7 +67,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
         /// </summary>
         public string Put(HttpArguments arguments)
         {
-            byte[] postDataAsByte = mEncode.GetBytes(arguments.Data);
+            byte[] postDataAsByte = mEncoding.GetBytes(arguments.Data);
 
             WebRequest request = CreateRequest(arguments.Url, mPutMethod, postDataAsByte.Length,
                 GetContentType(arguments.HttpContentType), arguments.CookieContainer);
@@ -132,7 +132,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
             {
                 return null;
             }
-            var sr = new StreamReader(response.GetResponseStream(), mEncode);
+            var sr = new StreamReader(response.GetResponseStream(), mEncoding);
             var result = sr.ReadToEnd();
             sr.Close();
             return result;
@@ -153,13 +153,13 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
             }
         }
 
-        private HttpWebRequest CreateRequest(string url, string postMethod, int postDataLength, string contentType, CookieContainer cookieContainer)
+        private HttpWebRequest CreateRequest(string url, string method, int contentLength, string contentType, CookieContainer cookieContainer)
         {
             // The URL is concatenated directly, so the base address must end with a slash or the
             // relative URL must start with one.
             var request = (HttpWebRequest)WebRequest.Create(mBaseAddress + url);
-            request.Method = postMethod;
-            request.ContentLength = postDataLength;
+            request.Method = method;
+            request.ContentLength = contentLength;
             request.ContentType = contentType;
             request.CookieContainer = cookieContainer;
             return request;

@@ -9,7 +9,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Ems
     public interface IEmsNegotiator
     {
         ProductKeyInformation GetProductKeyInformation(string productKey);
-        IEnumerable<ProductKeyInformation> GetMultipleProductKeysInformations(IEnumerable<string> productKeys, out IEnumerable<InvalidKeyDescription> invalidKeysDictionary);
+        IEnumerable<ProductKeyInformation> GetMultipleProductKeysInformations(IEnumerable<string> productKeys, out IEnumerable<InvalidKeyDescription> invalidKeys);
         string ActivateProductKey(string productKey, string fingerprint);
         void RegisterProductKey(string productKey, string firstName, string lastName, string emailAddress);
     }

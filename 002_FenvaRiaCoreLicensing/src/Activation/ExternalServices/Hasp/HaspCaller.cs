@@ -15,37 +15,37 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Hasp
         private readonly ILog mLogger = new Log(typeof (HaspCaller));
         public string GetInfo(string scope, string format, string vendor)
         {
-            string rez = null;
-            HaspStatus status = HaspWrapper.GetInfo(scope, format, vendor, ref rez);
+            string result = null;
+            HaspStatus status = HaspWrapper.GetInfo(scope, format, vendor, ref result);
 
             // Logged before the status check so failing queries are recorded as well.
-            mLogger.Diagnostic($"GetInfo({scope}, {format}){Environment.NewLine}{status}{Environment.NewLine}{rez}");
+            mLogger.Diagnostic($"GetInfo({scope}, {format}){Environment.NewLine}{status}{Environment.NewLine}{result}");
 
             CheckHaspStatus(GetInfoNotWork, status);
-            return rez;
+            return result;
         }
 
         public string Update(string xml)
         {
-            string rez = null;
-            HaspStatus status = HaspWrapper.Update(xml, ref rez);
+            string result = null;
+            HaspStatus status = HaspWrapper.Update(xml, ref result);
             CheckHaspStatus(UpdateNotWork, status);
-            return rez;
+            return result;
         }
 
         /// <summary>
         /// Empty scope results and local communication errors are reported as no connection; every
         /// other non-OK status is reported by its name.
         /// </summary>
-        private static void CheckHaspStatus(string methodName, HaspStatus haspStatus)
+        private static void CheckHaspStatus(string messagePrefix, HaspStatus haspStatus)
         {
             if (haspStatus == HaspStatus.ScopeResultsEmpty || haspStatus == HaspStatus.LocalCommErr)
             {
-                throw new HaspException(methodName + NoConnectionToHasp);
+                throw new HaspException(messagePrefix + NoConnectionToHasp);
             }
             if (haspStatus != HaspStatus.StatusOk)
             {
-                throw new HaspException(methodName + haspStatus);
+                throw new HaspException(messagePrefix + haspStatus);
             }
         }
     }

@@ -22,11 +22,11 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Hasp
         private const string HaspVersionFormat = "<?xml version=\"1.0\" encoding=\"UTF-8\" ?><haspformat root=\"hasp_info\">\t<hasp>\t\t<element name=\"version\" />\t</hasp></haspformat>";
         private const string VendorCode = "<vendor-code-placeholder>";
 
-        private readonly IHaspCaller mHasp;
+        private readonly IHaspCaller mHaspCaller;
 
-        public HaspNegotiator(IHaspCaller hasp)
+        public HaspNegotiator(IHaspCaller haspCaller)
         {
-            mHasp = hasp;
+            mHaspCaller = haspCaller;
         }
 
         /// <summary>
@@ -34,22 +34,22 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Hasp
         /// </summary>
         public IAvailableContainersHaspFile GetAvailableContainersHaspFile()
         {
-            return new AvailableContainersHaspFile(mHasp.GetInfo(LocalMachineScope, AvailableContainersQueryFormat, VendorCode), new TimeConverter());
+            return new AvailableContainersHaspFile(mHaspCaller.GetInfo(LocalMachineScope, AvailableContainersQueryFormat, VendorCode), new TimeConverter());
         }
 
         public CustomerToVendorHaspFile GetCustomerToVendorHaspFile(string haspId)
         {
-            return new CustomerToVendorHaspFile(mHasp.GetInfo(string.Format(CustomerToVendorScope, haspId), CustomerToVendorFormat, VendorCode));
+            return new CustomerToVendorHaspFile(mHaspCaller.GetInfo(string.Format(CustomerToVendorScope, haspId), CustomerToVendorFormat, VendorCode));
         }
 
         public FingerprintHaspFile GetFingerprintHaspFile()
         {
-            return new FingerprintHaspFile(mHasp.GetInfo(LocalMachineScope, FingerPrintFormat, VendorCode));
+            return new FingerprintHaspFile(mHaspCaller.GetInfo(LocalMachineScope, FingerPrintFormat, VendorCode));
         }
 
         public void UpdateLicense(VendorToCustomerHaspFile file)
         {
-            mHasp.Update(file.XmlData);
+            mHaspCaller.Update(file.XmlData);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Hasp
         {
             try
             {
-                mHasp.GetInfo(LocalMachineScope, HaspIdFormat, VendorCode);
+                mHaspCaller.GetInfo(LocalMachineScope, HaspIdFormat, VendorCode);
                 return true;
             }
             catch (HaspException)
@@ -74,7 +74,7 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Hasp
         /// </summary>
         public bool IsCurrentVersionSupported()
         {
-            string version = mHasp.GetInfo(LocalMachineScope, HaspVersionFormat, VendorCode);
+            string version = mHaspCaller.GetInfo(LocalMachineScope, HaspVersionFormat, VendorCode);
             return HaspVersion.SupportedSinceVersion <= version.ParseHaspVersion();
         }
     }

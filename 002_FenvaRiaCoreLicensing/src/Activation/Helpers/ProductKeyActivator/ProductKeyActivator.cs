@@ -45,10 +45,10 @@ namespace FenvaRia.Core.Licensing.Activation.Helpers.ProductKeyActivator
             try
             {
                 Logger.Info("Activate " + productKey);
-                string toHl = EmsNegotiator.ActivateProductKey(productKey, containerData);
+                string vendorToCustomerData = EmsNegotiator.ActivateProductKey(productKey, containerData);
                 Logger.Info(productKey + " activated");
 
-                return toHl;
+                return vendorToCustomerData;
             }
             catch (EmsException exception)
             {

@@ -29,9 +29,9 @@ namespace FenvaRia.Core.Licensing.Activation.Helpers.Solver
             }
 
             // Compares ids as invariant-culture strings, so "007" in the XML never matches 7.
-            var productNode = mXmlDocument.Root.Elements(mNodeTag).Where(feat =>
-                (string)feat.Attribute(mIdTag) == id.ToString(CultureInfo.InvariantCulture));
-            return productNode.FirstOrDefault()?.Attribute(mNameTag)?.Value;
+            var matchingNodes = mXmlDocument.Root.Elements(mNodeTag).Where(node =>
+                (string)node.Attribute(mIdTag) == id.ToString(CultureInfo.InvariantCulture));
+            return matchingNodes.FirstOrDefault()?.Attribute(mNameTag)?.Value;
         }
     }
 }

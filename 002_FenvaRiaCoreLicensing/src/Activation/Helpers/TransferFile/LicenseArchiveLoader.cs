@@ -33,10 +33,10 @@ namespace FenvaRia.Core.Licensing.Activation.Helpers.TransferFile
             var customerToVendorHaspFiles =
                 GetCustomerToVendorHaspFiles(availableContainersHaspFile, archiveNameToContent, fileName);
             var fingerprintHaspFile = GetFingerprintHaspFile(archiveNameToContent, fileName);
-            var Metadata = GetMetadataFile(archiveNameToContent, fileName);
+            var metadata = GetMetadataFile(archiveNameToContent, fileName);
 
             return new HaspFileContent(Path.GetFileName(fileName), availableContainersHaspFile,
-                customerToVendorHaspFiles, fingerprintHaspFile, Metadata);
+                customerToVendorHaspFiles, fingerprintHaspFile, metadata);
         }
 
         public IEnumerable<VendorToCustomerHaspFile> LoadLicenseDataResponse(string fileName)
@@ -87,22 +87,20 @@ namespace FenvaRia.Core.Licensing.Activation.Helpers.TransferFile
             IAvailableContainersHaspFile availableContainersHaspFile, IDictionary<string, string> archiveNameToContent,
             string fileName)
         {
-            // Despite the name, these values are full entry names such as c2v_123.xml, not bare
-            // ids.
-            var containerIds = availableContainersHaspFile.ParseValue()
+            var customerToVendorFileNames = availableContainersHaspFile.ParseValue()
                 .Select(c => string.Format(LicenseArchiveConstants.CustomerToVendorFileNameFormat, c.HaspContainer.Id))
                 .Distinct();
 
             var customerToVendors = new List<CustomerToVendorHaspFile>();
-            foreach (var containerId in containerIds)
+            foreach (var customerToVendorFileName in customerToVendorFileNames)
             {
-                if (!archiveNameToContent.ContainsKey(containerId))
+                if (!archiveNameToContent.ContainsKey(customerToVendorFileName))
                 {
                     throw new InvalidOperationException(
-                        string.Format(MissingSectionErrorFormat, containerId, fileName));
+                        string.Format(MissingSectionErrorFormat, customerToVendorFileName, fileName));
                 }
 
-                customerToVendors.Add(new CustomerToVendorHaspFile(archiveNameToContent[containerId]));
+                customerToVendors.Add(new CustomerToVendorHaspFile(archiveNameToContent[customerToVendorFileName]));
             }
 
             return customerToVendors;
@@ -132,9 +130,8 @@ namespace FenvaRia.Core.Licensing.Activation.Helpers.TransferFile
                         fileName));
             }
 
-            var containerFile = new AvailableContainersHaspFile(
+            return new AvailableContainersHaspFile(
                 archiveNameToContent[LicenseArchiveConstants.AvailableLicensesFileName], new TimeConverter());
-            return containerFile;
         }
     }
 }

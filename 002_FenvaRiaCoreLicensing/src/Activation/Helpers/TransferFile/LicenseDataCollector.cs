@@ -43,8 +43,8 @@ namespace FenvaRia.Core.Licensing.Activation.Helpers.TransferFile
             var haspScope =
                 $"<?xml version=\"1.0\" encoding=\"UTF-8\" ?><haspscope><hasp id=\"{haspId}\" /></haspscope>";
             const string haspFormat = "<haspformat format=\"updateinfo\"/>";
-            const string vendorHeader = "VENDOR_CODE_PLACEHOLDER";
-            return mHaspCaller.GetInfo(haspScope, haspFormat, vendorHeader);
+            const string vendorCode = "VENDOR_CODE_PLACEHOLDER";
+            return mHaspCaller.GetInfo(haspScope, haspFormat, vendorCode);
         }
 
         private string GetContainersString()
@@ -87,8 +87,8 @@ namespace FenvaRia.Core.Licensing.Activation.Helpers.TransferFile
                 "    </feature>" +
                 "</haspformat>";
 
-            const string vendorHeader = "VENDOR_CODE_PLACEHOLDER";
-            return mHaspCaller.GetInfo(scope, format, vendorHeader);
+            const string vendorCode = "VENDOR_CODE_PLACEHOLDER";
+            return mHaspCaller.GetInfo(scope, format, vendorCode);
         }
 
         private string GetFingerprintString()
@@ -99,8 +99,8 @@ namespace FenvaRia.Core.Licensing.Activation.Helpers.TransferFile
                                  "</haspscope>";
             // Asks the local licence manager for this host's fingerprint.
             const string haspFormat = "<haspformat format=\"host_fingerprint\"/>";
-            const string vendorHeader = "VENDOR_CODE_PLACEHOLDER";
-            return mHaspCaller.GetInfo(scope, haspFormat, vendorHeader);
+            const string vendorCode = "VENDOR_CODE_PLACEHOLDER";
+            return mHaspCaller.GetInfo(scope, haspFormat, vendorCode);
         }
     }
 }

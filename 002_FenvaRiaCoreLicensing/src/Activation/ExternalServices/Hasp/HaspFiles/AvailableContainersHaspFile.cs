@@ -129,9 +129,8 @@ namespace FenvaRia.Core.Licensing.Activation.ExternalServices.Hasp.HaspFiles
             string disabled = featureNode.Attributes.GetNamedItem(FeatureNodeDisabledAttributeName).Value;
             string usable = featureNode.Attributes.GetNamedItem(FeatureNodeUsableAttributeName).Value;
 
-            var licenseInformation = new LicenseInformation(haspContainer,
+            return new LicenseInformation(haspContainer,
                 haspLicense, product, feature, locked, expired, disabled, usable);
-            return licenseInformation;
         }
 
         /// <summary>
