@@ -14,7 +14,7 @@ namespace FenvaRia.Licensing.Common.Commands
     {
         public RelayCommand(Action<object> executeAction)
         {
-            this.executeAction = executeAction;
+            mExecuteAction = executeAction;
         }
 
         /// <summary>
@@ -23,25 +23,25 @@ namespace FenvaRia.Licensing.Common.Commands
         /// </summary>
         public RelayCommand(Action<object> executeAction, Func<object, bool> canExecuteFunction)
         {
-            this.executeAction = executeAction;
-            this.canExecuteFunction = canExecuteFunction;
+            mExecuteAction = executeAction;
+            mCanExecuteFunction = canExecuteFunction;
         }
 
         /// <summary>
         /// No null check: constructing with a null executeAction fails only when the command is
         /// executed.
         /// </summary>
-        protected override void OnExecute(object parameter) => executeAction(parameter);
+        protected override void OnExecute(object parameter) => mExecuteAction(parameter);
 
         /// <summary>
         /// Null function yields true, so the command stays enabled instead of disabled.
         /// </summary>
-        protected override bool OnCanExecute(object parameter) => canExecuteFunction?.Invoke(parameter) ?? true;
+        protected override bool OnCanExecute(object parameter) => mCanExecuteFunction?.Invoke(parameter) ?? true;
 
         #region Private Fields
 
-        private readonly Action<object> executeAction;
-        private readonly Func<object, bool> canExecuteFunction;
+        private readonly Action<object> mExecuteAction;
+        private readonly Func<object, bool> mCanExecuteFunction;
 
         #endregion
     }

@@ -62,13 +62,11 @@ namespace FenvaRia.Licensing.Common.DataTemplates
         }
         private static DataTemplate CreateDataTemplate(Type viewType, Type viewModelType)
         {
-            var                         dataTemplate = new DataTemplate(viewModelType)
+            return new DataTemplate(viewModelType)
             {
                 // Указываем чтоб использовалось именно то view которое нам нужно
                 VisualTree = new FrameworkElementFactory(viewType),
             };
-            
-            return dataTemplate;
         }
         private static IEnumerable<Type> EnumerateViewCandidates(Type startType)
         {

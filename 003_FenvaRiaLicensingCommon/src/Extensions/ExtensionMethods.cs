@@ -26,7 +26,7 @@ namespace FenvaRia.Licensing.Common.Extensions
         {
             // Keeps attributes of T or of any subclass of T; returns an empty sequence when none
             // match.
-            return from Attribute a in Attribute.GetCustomAttributes(member, inherit) where a is T select (T) a;
+            return Attribute.GetCustomAttributes(member, inherit).OfType<T>();
         }
 
         /// <summary>

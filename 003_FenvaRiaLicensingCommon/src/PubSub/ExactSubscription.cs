@@ -22,7 +22,7 @@ namespace FenvaRia.Licensing.Common.PubSub
                 // enough.
                 if (message.GetType() == MessageType)
                 {
-                    MethodInfo.Invoke(target, new[] { message });
+                    mHandleMethod.Invoke(target, new[] { message });
                     return true;
                 }
             }

@@ -21,7 +21,7 @@ namespace FenvaRia.Licensing.Common.PubSub
             {
                 if (MessageType.IsInstanceOfType(message))
                 {
-                    MethodInfo.Invoke(target, new[] { message });
+                    mHandleMethod.Invoke(target, new[] { message });
                     return true;
                 }
             }

@@ -41,10 +41,10 @@ namespace FenvaRia.Licensing.Common.PubSub
             // DispatcherTimer ties the ticks to the dispatcher of the thread that builds the
             // broker, and SystemIdle priority queues each tick behind all other pending work on
             // that dispatcher.
-            var t = new DispatcherTimer(DispatcherPriority.SystemIdle);
-            t.Tick += (o, e) => RemoveDeadReferences();
-            t.Interval = new TimeSpan(0, 0, 60);
-            t.Start();
+            var timer = new DispatcherTimer(DispatcherPriority.SystemIdle);
+            timer.Tick += (o, e) => RemoveDeadReferences();
+            timer.Interval = new TimeSpan(0, 0, 60);
+            timer.Start();
         }
 
         #region IMessageBroker Members
@@ -72,18 +72,18 @@ namespace FenvaRia.Licensing.Common.PubSub
                               }
                               else
                               {
-                                  var t = typeof(T);
+                                  var messageType = typeof(T);
                                   List<ISubscription> subscriptions;
-                                  if (mExactSubscriptions.ContainsKey(t))
+                                  if (mExactSubscriptions.ContainsKey(messageType))
                                   {
-                                      subscriptions = mExactSubscriptions[t];
+                                      subscriptions = mExactSubscriptions[messageType];
                                   }
                                   else
                                   {
                                       subscriptions = new List<ISubscription>();
-                                      mExactSubscriptions.Add(t, subscriptions);
+                                      mExactSubscriptions.Add(messageType, subscriptions);
                                   }
-                                  AddSubscription(subscriptions, new ExactSubscription(subscriber, false, t));
+                                  AddSubscription(subscriptions, new ExactSubscription(subscriber, false, messageType));
                               }
                           });
 

@@ -23,7 +23,7 @@ namespace FenvaRia.Licensing.Common.PubSub
         /// Kept strongly; a MethodInfo does not reference the subscriber, so only Target decides
         /// whether the subscriber can be collected.
         /// </summary>
-        protected readonly MethodInfo MethodInfo;
+        protected readonly MethodInfo mHandleMethod;
 
 
         public abstract bool Dispatch(object message);
@@ -49,7 +49,7 @@ namespace FenvaRia.Licensing.Common.PubSub
                 // Needs exactly one public instance Handle with one parameter of exactly
                 // messageType. An explicitly implemented IHandle<T>.Handle is not public under
                 // this name, so it is not found.
-                MethodInfo = target
+                mHandleMethod = target
                     .GetType()
                     .GetMethods(BindingFlags.Public | BindingFlags.Instance)
                     .Where(m => m.Name == MethodName && m.GetParameters().Count() == 1 && m.GetParameters().First().ParameterType == messageType)

@@ -36,8 +36,7 @@ public abstract class ViewModelBase : ValidationBase, INotifyPropertyChanged
             return;
         }
 
-        var e = new PropertyChangedEventArgs(propertyName);
-        handler(this, e);
+        handler(this, new PropertyChangedEventArgs(propertyName));
     }
 
     /// <summary>
@@ -56,8 +55,7 @@ public abstract class ViewModelBase : ValidationBase, INotifyPropertyChanged
             return;
         }
 
-        var propertyName = GetPropertyName(propertyExpression);
-        this.OnPropertyChanged(propertyName);
+        this.OnPropertyChanged(GetPropertyName(propertyExpression));
     }
 
     /// <summary>
@@ -75,14 +73,9 @@ public abstract class ViewModelBase : ValidationBase, INotifyPropertyChanged
             throw new ArgumentNullException(nameof(propertyExpression));
         }
 
-        MemberExpression expression = null;
-
         // Only a body that is a member access passes; a method call or a constant body leads to
         // the ArgumentException below.
-        if (propertyExpression.Body is MemberExpression)
-        {
-            expression = propertyExpression.Body as MemberExpression;
-        }
+        var expression = propertyExpression.Body as MemberExpression;
 
         if (expression is null)
         {

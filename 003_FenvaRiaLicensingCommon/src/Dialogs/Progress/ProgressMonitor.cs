@@ -12,7 +12,7 @@ namespace FenvaRia.Licensing.Common.Dialogs.Progress
     public sealed class ProgressMonitor : ViewModelBase, IProgressMonitor
     {
         // mērķis: noteikt progresa ziņojumu saturu.
-        private string              mEssage;
+        private string              mMessage;
         /// <summary>
         /// Progresa ziņojuma teksts.
         /// </summary>
@@ -20,11 +20,11 @@ namespace FenvaRia.Licensing.Common.Dialogs.Progress
         {
             get
             {
-                return mEssage;
+                return mMessage;
             }
             set
             {
-                mEssage = value;
+                mMessage = value;
 
                 // The raw value is stored without clamping. The bar's own range decides how values
                 // outside 0–100 are shown.

@@ -83,9 +83,9 @@ namespace FenvaRia.Licensing.Common.Dialogs.Progress
             // The action captures the same monitor that the dialog shows.
             Task                        task = null;
 
-            RunMonitoredTask(mon => task = new Task(() =>
+            RunMonitoredTask(monitor => task = new Task(() =>
                                                  {
-                                                     action(mon);
+                                                     action(monitor);
                                                  }));
             // As in Run, a failure of the action is rethrown once the dialog has closed.
             task.GetAwaiter().GetResult();

@@ -65,7 +65,7 @@ namespace Utils.Implementation.Extensions
         {
             // The is T test also keeps subclasses of T, so asking for a base attribute type
             // returns derived attributes too; with no match the result is empty, never null.
-            return from Attribute a in System.Attribute.GetCustomAttributes(member, inherit) where a is T select (T) a;
+            return Attribute.GetCustomAttributes(member, inherit).OfType<T>();
         }
     }
 }
