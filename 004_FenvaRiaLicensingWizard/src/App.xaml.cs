@@ -90,10 +90,10 @@ namespace FenvaRia.Licensing.Wizard
         {
             var exception = e.ExceptionObject as Exception;
 
-            CreateMessageBox(exception);
+            ShowExceptionMessageBox(exception);
         }
 
-        private void CreateMessageBox(Exception exception)
+        private void ShowExceptionMessageBox(Exception exception)
         {
             var exceptionMessage = mUndefinedException;
             if (exception != null)

@@ -11,7 +11,7 @@ using Xunit;
 namespace FenvaRia.Core.Licensing.Tests
 {
     /// <summary>
-    /// Job 11 and 12: what the entitlement service answers, read by ProductKeyInformationFile and
+    /// What the entitlement service answers, read by ProductKeyInformationFile and
     /// ProtocolExtensions, and the activation request built for it.
     /// </summary>
     public class EntitlementParsingTests
@@ -95,7 +95,7 @@ namespace FenvaRia.Core.Licensing.Tests
         [InlineData(1)]
         [InlineData(2)]
         [InlineData(3)]
-        public void ServiceAnswerWithoutItsNodeThrowsArgumentException(int parser)
+        public void ServiceAnswerWithoutItsNodeThrowsArgumentException(int parserIndex)
         {
             Func<string, object>[] parsers =
             {
@@ -105,7 +105,7 @@ namespace FenvaRia.Core.Licensing.Tests
                 x => x.ParseHaspVersion(),
             };
 
-            Assert.Throws<ArgumentException>(() => parsers[parser]("<r><activationOutput/><hasp/></r>"));
+            Assert.Throws<ArgumentException>(() => parsers[parserIndex]("<r><activationOutput/><hasp/></r>"));
         }
     }
 }

@@ -10,7 +10,7 @@ using Xunit;
 namespace FenvaRia.Core.Licensing.Tests
 {
     /// <summary>
-    /// Job 10 (with the runtime checks of jobs 1 and 4): what the key runtime reports, read through
+    /// What the key runtime reports (its availability and supported version too), read through
     /// HaspNegotiator; the licence list parsed by AvailableContainersHaspFile.
     /// </summary>
     public class LicenceListTests

@@ -14,7 +14,7 @@ using Xunit;
 namespace FenvaRia.Core.Licensing.Tests
 {
     /// <summary>
-    /// Job 15 and 16: the licence models behind LicenseService, its choice among licences, its
+    /// The licence models behind LicenseService, its choice among licences, its
     /// errors, and the official name solvers.
     /// </summary>
     public class LicenceModelTests
@@ -104,12 +104,12 @@ namespace FenvaRia.Core.Licensing.Tests
         [Theory]
         [InlineData(HaspStatus.FeatureNotFound, "HASP_FeatureNotFound")]
         [InlineData((HaspStatus)999, "HASP_UnknownError")]
-        public void FailedStatusThrowsLicensingExceptionNamingOperationAndStatusText(HaspStatus status, string text)
+        public void FailedStatusThrowsLicensingExceptionNamingOperationAndStatusText(HaspStatus status, string resourceKey)
         {
             ExceptionChecking.CheckHaspStatus(HaspStatus.StatusOk, "Login");
             var error = Assert.Throws<LicensingException>(() => ExceptionChecking.CheckHaspStatus(status, "Login"));
 
-            Assert.Equal("Operation: Login, failed with error: " + Properties.Resources.ResourceManager.GetString(text), error.Message);
+            Assert.Equal("Operation: Login, failed with error: " + Properties.Resources.ResourceManager.GetString(resourceKey), error.Message);
         }
 
         [Fact]

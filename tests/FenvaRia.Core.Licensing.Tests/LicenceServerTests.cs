@@ -12,7 +12,7 @@ using Xunit;
 namespace FenvaRia.Core.Licensing.Tests
 {
     /// <summary>
-    /// Jobs 11, 12 and 15 (activation): the core's calls to the entitlement and activation services,
+    /// The core's calls to the entitlement and activation services,
     /// reached through stubs/LicenceServer, which refuses everything. The addresses come from the
     /// environment that run-tests.sh sets.
     /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 namespace FenvaRia.Core.Licensing.Tests
 {
     /// <summary>
-    /// Jobs 13 and 14 (with 5 and 6): the request archive (.ic2v) and the response archive (.iv2c)
+    /// The request archive (.ic2v) and the response archive (.iv2c)
     /// written and read back through the core's savers and loaders, with the key runtime played by
     /// a test double.
     /// </summary>

@@ -16,14 +16,14 @@ namespace FenvaRia.Licensing.Wizard.Helper
             mMessageBroker = messageBroker;
         }
 
-        public HandlerBag Add<TType>(IHandle<TType> handle)
+        public HandlerBag Add<TMessage>(IHandle<TMessage> handler)
         {
             // Subscribes on every call, even when the handler is already in the bag; only the
             // local list skips duplicates.
-            mMessageBroker.Subscribe(handle, true);
-            if (!mSubscribedHandlers.Contains(handle))
+            mMessageBroker.Subscribe(handler, true);
+            if (!mSubscribedHandlers.Contains(handler))
             {
-                mSubscribedHandlers.Add(handle);
+                mSubscribedHandlers.Add(handler);
             }
             return this;
         }

@@ -46,8 +46,7 @@ namespace FenvaRia.Licensing.Wizard.Helper
             // up in task.Exception and no message is published.
             var result = mHaspNegotiator.GetAvailableContainersHaspFile().ParseValue();
 
-            var message = new LicenseInformationLoaded(result);
-            mMessageBroker.Publish(message);
+            mMessageBroker.Publish(new LicenseInformationLoaded(result));
         }
     }
 }

@@ -33,9 +33,9 @@ namespace FenvaRia.Licensing.Wizard.Helper
             var peHeaderOffset = BitConverter.ToInt32(buffer, 60);
             // The link timestamp sits 8 bytes past the header start, as seconds since the Unix
             // epoch in UTC.
-            var linkTimeOffset = BitConverter.ToInt32(buffer, peHeaderOffset + 8);
+            var linkTimeSeconds = BitConverter.ToInt32(buffer, peHeaderOffset + 8);
             var epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            var utcDateTime = epoch.AddSeconds(linkTimeOffset);
+            var utcDateTime = epoch.AddSeconds(linkTimeSeconds);
 
             // With no target time zone the date is left in UTC, so the shown day can differ from
             // local time.

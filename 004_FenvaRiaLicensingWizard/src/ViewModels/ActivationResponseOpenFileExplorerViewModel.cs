@@ -20,7 +20,7 @@ namespace FenvaRia.Licensing.Wizard.ViewModels
 		/// <summary>
 		/// Same trail as the another-workstation pages.
 		/// </summary>
-		private string mPath = $"{StringResources.NavigationActivation}" + $"{StringResources.NavigationSeparator}" + $"{StringResources.NavigationAnotherWorkstation}";
+		private string mPath = StringResources.NavigationActivation + StringResources.NavigationSeparator + StringResources.NavigationAnotherWorkstation;
 		/// <summary>
 		/// Navigation trail shown above the page.
 		/// </summary>

@@ -15,7 +15,7 @@ namespace FenvaRia.Licensing.Wizard.ViewModels
 		/// <summary>
 		/// Same trail as the offline another-workstation screen.
 		/// </summary>
-		private string mPath = $"{StringResources.NavigationActivation}" + $"{StringResources.NavigationSeparator}" + $"{StringResources.NavigationAnotherWorkstation}";
+		private string mPath = StringResources.NavigationActivation + StringResources.NavigationSeparator + StringResources.NavigationAnotherWorkstation;
 		public string Path { get => this.mPath; set { this.mPath = value; OnPropertyChanged(nameof(this.Path)); } }
 		/// <summary>
 		/// Starts from a request file produced on the other workstation.

@@ -31,6 +31,6 @@ namespace FenvaRia.Licensing.Wizard.ViewModels
 		/// this view model is built, e.g. iba_v2c_2024-03-05-14-07-09.iv2c; the stamp is fixed at
 		/// construction, not refreshed later.
 		/// </summary>
-		private string mFilePath = $"{Environment.GetFolderPath(Environment.SpecialFolder.UserProfile)}\\{string.Format($"iba_v2c_{DateTime.Now:yyyy-MM-dd-HH-mm-ss}.iv2c")}";
+		private string mFilePath = $"{Environment.GetFolderPath(Environment.SpecialFolder.UserProfile)}\\iba_v2c_{DateTime.Now:yyyy-MM-dd-HH-mm-ss}.iv2c";
 	}
 }

@@ -14,12 +14,12 @@ namespace FenvaRia.Licensing.Wizard.ViewModels
 		/// <summary>
 		/// Product key list shown on this screen; starts null until assigned from outside.
 		/// </summary>
-		private IProductKeyActivationViewModel mProductKeyActivationViewModel = default;
-		private IHomeViewModel mHomeViewModel = default(IHomeViewModel);
+		private IProductKeyActivationViewModel mProductKeyActivationViewModel;
+		private IHomeViewModel mHomeViewModel;
 		/// <summary>
 		/// Navigation trail shown on this screen: Activation, separator, Another workstation.
 		/// </summary>
-		private string mPath = $"{StringResources.NavigationActivation}" + $"{StringResources.NavigationSeparator}" + $"{StringResources.NavigationAnotherWorkstation}";
+		private string mPath = StringResources.NavigationActivation + StringResources.NavigationSeparator + StringResources.NavigationAnotherWorkstation;
 		public IProductKeyActivationViewModel ProductKeyActivationViewModel { get => this.mProductKeyActivationViewModel; set { this.mProductKeyActivationViewModel = value; OnPropertyChanged(nameof(this.ProductKeyActivationViewModel)); } }
 		/// <summary>
 		/// Skips notification when the same instance is assigned again, so bindings are not

@@ -16,7 +16,7 @@ namespace FenvaRia.Licensing.Wizard.ViewModels
 		/// <summary>
 		/// Trail is Activation, This workstation, Online, joined by the separator resource.
 		/// </summary>
-		private string mPath = $"{StringResources.NavigationActivation}" + $"{StringResources.NavigationSeparator}" + $"{StringResources.NavigationThisWorkstation}" + $"{StringResources.NavigationSeparator}" + $"{StringResources.NavigationOnline}";
+		private string mPath = StringResources.NavigationActivation + StringResources.NavigationSeparator + StringResources.NavigationThisWorkstation + StringResources.NavigationSeparator + StringResources.NavigationOnline;
 		/// <summary>
 		/// Notifies on every assignment, including the same instance.
 		/// </summary>

@@ -16,7 +16,7 @@ namespace FenvaRia.Licensing.Wizard.ViewModels
 		private string mPath;
 		private string mProductKeyInput;
 		private ILicensedObjectViewModel mSelectedProductKey;
-		private IEnumerable<ProductKeyInformation> mProductKeysInformation = default;
+		private IEnumerable<ProductKeyInformation> mProductKeysInformation;
 		public ProductKeyActivationViewModel()
 		{
 			// Both collections are created up front so the view binds to non-null lists.

@@ -15,7 +15,7 @@ namespace FenvaRia.Licensing.Wizard.ViewModels
 		/// <summary>
 		/// Trail: Activation, separator, This workstation.
 		/// </summary>
-		private string mPath = $"{StringResources.NavigationActivation}" + $"{StringResources.NavigationSeparator}" + $"{StringResources.NavigationThisWorkstation}";
+		private string mPath = StringResources.NavigationActivation + StringResources.NavigationSeparator + StringResources.NavigationThisWorkstation;
 		public string Path { get => this.mPath; set { this.mPath = value; OnPropertyChanged(nameof(this.Path)); } }
 		/// <summary>
 		/// Branches to the online or offline activation screen for this workstation.

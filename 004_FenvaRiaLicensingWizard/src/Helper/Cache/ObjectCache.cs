@@ -45,8 +45,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Cache
 
         public void Clear<TDerived>()
         {
-            var type = typeof(TDerived);
-            Clear(type);
+            Clear(typeof(TDerived));
         }
 
         private void Clear(Type type)

@@ -32,7 +32,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
 
         protected override void OnExecute(object parameter)
         {
-            var productKeys = ProductKeyActivationViewModel.ProductKeyInput
+            var productKeys = mProductKeyActivationViewModel.ProductKeyInput
                 .Split(StringHelper.Separators.ToArray(), StringSplitOptions.RemoveEmptyEntries);
 
             // Input of separators only adds nothing.
@@ -44,18 +44,18 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
             // One key takes the base's lookup, as split from the input.
             if (productKeys.Length == 1)
             {
-                ProductKeyActivationViewModel.ProductKeyInput = productKeys[0];
+                mProductKeyActivationViewModel.ProductKeyInput = productKeys[0];
                 base.OnExecute(parameter);
                 return;
             }
 
             // Several keys are handed to the dialog, one per line; the input is cleared once the
             // dialog is closed.
-            var dialogViewModel = mViewModelFactory.CreateMultipleLicenceKeysEntryDialogViewModel(ProductKeyActivationViewModel);
+            var dialogViewModel = mViewModelFactory.CreateMultipleLicenceKeysEntryDialogViewModel(mProductKeyActivationViewModel);
             dialogViewModel.ProductKeysText = string.Join(Environment.NewLine, productKeys);
             mDialogPresenter.ShowDialog(dialogViewModel);
 
-            ProductKeyActivationViewModel.ProductKeyInput = "";
+            mProductKeyActivationViewModel.ProductKeyInput = "";
         }
     }
 }

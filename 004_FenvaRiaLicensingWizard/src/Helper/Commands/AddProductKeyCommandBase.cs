@@ -19,7 +19,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
     /// </summary>
     public abstract class AddProductKeyCommandBase : CommandBase
     {
-        protected readonly IProductKeyActivationViewModel ProductKeyActivationViewModel;
+        protected readonly IProductKeyActivationViewModel mProductKeyActivationViewModel;
 
         protected readonly IDialogPresenter mDialogPresenter;
         protected readonly IViewModelFactory mViewModelFactory;
@@ -40,7 +40,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
             mEmsNegotiator = emsNegotiator;
             mHaspNegotiator = haspNegotiator;
             mMessageBroker = messageBroker;
-            ProductKeyActivationViewModel = productKeyActivationViewModel;
+            mProductKeyActivationViewModel = productKeyActivationViewModel;
         }
 
         protected override void OnExecute(object parameter)
@@ -55,21 +55,21 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
         {
             // Requires non-empty input that does not match, after trimming, a key already in the
             // list.
-            return ProductKeyNotNull() && ProductKeyNotAlreadyAdded();
+            return ProductKeyNotEmpty() && ProductKeyNotAlreadyAdded();
         }
 
         protected bool ProductKeyNotAlreadyAdded()
         {
             // Compares against the trimmed input, so "ABC " counts as a duplicate of a listed
             // "ABC".
-            return ProductKeyActivationViewModel.ProductKeysInformationCollection.ToList()
-                .TrueForAll(x => x.ProductKey != ProductKeyActivationViewModel.ProductKeyInput.Trim());
+            return mProductKeyActivationViewModel.ProductKeysInformationCollection.ToList()
+                .TrueForAll(x => x.ProductKey != mProductKeyActivationViewModel.ProductKeyInput.Trim());
         }
 
-        protected bool ProductKeyNotNull()
+        protected bool ProductKeyNotEmpty()
         {
             // Whitespace-only input passes this check; it is trimmed only in the duplicate test.
-            return !string.IsNullOrEmpty(ProductKeyActivationViewModel.ProductKeyInput);
+            return !string.IsNullOrEmpty(mProductKeyActivationViewModel.ProductKeyInput);
         }
 
         /// <summary>
@@ -83,15 +83,15 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
                 if (mHaspNegotiator.IsCurrentVersionSupported())
                 {
                     ProductKeyInformation productKeyInformation =
-                        mEmsNegotiator.GetProductKeyInformation(ProductKeyActivationViewModel.ProductKeyInput);
+                        mEmsNegotiator.GetProductKeyInformation(mProductKeyActivationViewModel.ProductKeyInput);
 
                     // Appends the key to the keys listed before.
-                    ProductKeyActivationViewModel.ProductKeysInformationCollection =
-                        ProductKeyActivationViewModel.ProductKeysInformationCollection.Append(productKeyInformation).ToList();
+                    mProductKeyActivationViewModel.ProductKeysInformationCollection =
+                        mProductKeyActivationViewModel.ProductKeysInformationCollection.Append(productKeyInformation).ToList();
 
                     // The input is cleared only after a successful lookup, so a failed lookup
                     // leaves the typed key for correction.
-                    ProductKeyActivationViewModel.ProductKeyInput = "";
+                    mProductKeyActivationViewModel.ProductKeyInput = "";
                 }
                 else
                 {
@@ -101,8 +101,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Commands
             }
             catch (Exception ex)
             {
-                var message = new ExceptionMessage(ex);
-                mMessageBroker.Publish(message);
+                mMessageBroker.Publish(new ExceptionMessage(ex));
             }
         }
     }

@@ -18,13 +18,11 @@ using FenvaRia.Licensing.Wizard.Resources;
 using FenvaRia.Licensing.Wizard.ViewModels;
 using FenvaRia.Licensing.Wizard.ViewModels.Dialogs;
 using FenvaRia.Licensing.Wizard.ViewModels.Interfaces;
+using Settings = FenvaRia.Licensing.Wizard.Properties.Settings;
 #endregion
 
 namespace FenvaRia.Licensing.Wizard.Helper.Factory
 {
-    // Inside the namespace, so that it is found before the namespace FenvaRia.Licensing.Wizard.Properties.
-    using Properties = FenvaRia.Licensing.Wizard.Properties.Settings;
-
     /// <summary>
     ///     Produces the different ViewModels.
     /// </summary>
@@ -155,7 +153,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
         /// </summary>
         public IActivationViewModel CreateActivationViewModel()
         {
-            var activationViewModel = new ActivationViewModel
+            return new ActivationViewModel
             {
                 ThisWorkstationActivationNavigationCommand =
                     new ThisWorkstationActivationNavigationCommand(mMessageBroker, this),
@@ -163,8 +161,6 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
                     new AnotherWorkstationActivationNavigationCommand(mMessageBroker, this),
                 CancelCommand = new CancelNavigationCommand(mMessageBroker, this)
             };
-
-            return activationViewModel;
         }
 
         /// <summary>
@@ -174,7 +170,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
         {
             // Request file generation and response import each get their own HaspCaller and file
             // dialog service; no instance is shared between the two commands.
-            var viewModel = new OfflineThisWorkstationActivationViewModel
+            return new OfflineThisWorkstationActivationViewModel
             {
                 CancelCommand = new CancelNavigationCommand(mMessageBroker, this),
                 GenerateActivationRequestFileCommand = new GenerateActivationRequestFileCommand(mDialogPresenter,
@@ -188,8 +184,6 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
                     new HaspNegotiator(new HaspCaller()),
                     new LicenseArchiveLoader(new TextArchiveLoader()), new Log(typeof(ImportActivationResponseFileCommand)), mMessageBroker, this)
             };
-
-            return viewModel;
         }
 
         /// <summary>
@@ -197,7 +191,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
         /// </summary>
         public IThisWorkstationActivationViewModel CreateThisWorkstationActivationViewModel()
         {
-            var viewModel = new ThisWorkstationActivationViewModel
+            return new ThisWorkstationActivationViewModel
             {
                 OnlineThisWorkstationActivationNavigationCommand =
                     new OnlineThisWorkstationActivationNavigationCommand(mMessageBroker, this),
@@ -205,8 +199,6 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
                     new OfflineThisWorkstationActivationNavigationCommand(mMessageBroker, this),
                 CancelCommand = new CancelNavigationCommand(mMessageBroker, this)
             };
-
-            return viewModel;
         }
 
         /// <summary>
@@ -214,15 +206,13 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
         /// </summary>
         public IAnotherWorkstationActivationViewModel CreateAnotherWorkstationActivationViewModel()
         {
-            var viewModel = new AnotherWorkstationActivationViewModel
+            return new AnotherWorkstationActivationViewModel
             {
                 ImportActivationRequestFileCommand = new ImportActivationRequestFileCommand(mDialogPresenter,
                     new FileDialogService(),
                     new LicenseArchiveLoader(new TextArchiveLoader()), this, mMessageBroker),
                 CancelCommand = new CancelNavigationCommand(mMessageBroker, this)
             };
-
-            return viewModel;
         }
 
         /// <summary>
@@ -232,14 +222,12 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
         {
             // This home view model comes from the shared cached license list, so it shows the
             // licenses of this workstation.
-            var viewModel = new OnlineThisWorkstationActivationViewModel
+            return new OnlineThisWorkstationActivationViewModel
             {
                 HomeViewModel = CreateHomeViewModel(),
                 ProductKeyActivationViewModel = CreateThisWorkstationProductKeyActivationViewModel(),
                 CancelCommand = new CancelNavigationCommand(mMessageBroker, this)
             };
-
-            return viewModel;
         }
 
         /// <summary>
@@ -324,7 +312,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
             var viewModel = new ProductKeyActivationViewModel();
             // The add command receives the view model it fills, so it is set after construction.
             viewModel.AddProductKeyCommand = new AddMultipleProductKeysCommand(mMessageBroker, mDialogPresenter, this,
-                new EmsNegotiator(new EmsServer(new HttpCommunicator(Properties.Default.ServerUrl))),
+                new EmsNegotiator(new EmsServer(new HttpCommunicator(Settings.Default.ServerUrl))),
                 new HaspNegotiator(new HaspCaller()),
                 viewModel);
             viewModel.RemoveProductKeyCommand = new RemoveProductKeyCommand(viewModel);
@@ -344,19 +332,17 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
         {
             // The server address is read from settings each time a communicator is built, so a
             // changed setting applies to view models created later.
-            var viewModel = new OnlineActivationProcessViewModel
+            return new OnlineActivationProcessViewModel
             {
                 ActivateProductKeyCommand = new ThisWorkstationActivateProductKeyCommand(
                     productKeyActivationViewModel, CreateRegistrationDialogViewModel(), mMessageBroker,
                     mDialogPresenter,
                     new ThisWorkstationProductKeyActivator(
                         new HaspNegotiator(new HaspCaller()),
-                        new EmsNegotiator(new EmsServer(new HttpCommunicator(Properties.Default
+                        new EmsNegotiator(new EmsServer(new HttpCommunicator(Settings.Default
                             .ServerUrl))))
                     , this)
             };
-
-            return viewModel;
         }
 
         /// <summary>
@@ -386,7 +372,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
                 productKeyActivationViewModel, CreateRegistrationDialogViewModel(), viewModel, mMessageBroker,
                 mDialogPresenter, this,
                 new AnotherWorkstationProductKeyActivator(content,
-                    new EmsNegotiator(new EmsServer(new HttpCommunicator(Properties.Default.ServerUrl)))),
+                    new EmsNegotiator(new EmsServer(new HttpCommunicator(Settings.Default.ServerUrl)))),
                 new LicenseArchiveSaver(
                     new LicenseDataCollector(new HaspCaller()), new TextArchiveSaver(
                         new FileStreamWriter()),
@@ -403,12 +389,11 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
         /// </summary>
         public AboutDialogViewModel CreateAboutDialogViewModel()
         {
-            var aboutDialogViewModel = new AboutDialogViewModel
+            return new AboutDialogViewModel
             {
                 OpenWebsite =
                     new StartProcessCommand(mMessageBroker, new ProcessStarter(mMessageBroker))
             };
-            return aboutDialogViewModel;
         }
 
         /// <summary>
@@ -416,14 +401,11 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
         /// </summary>
         public NotSupportedVersionDialogViewModel CreateNotSupportedVersionDialogViewModel()
         {
-            var notSupportedVersionDialogViewModel =
-                new NotSupportedVersionDialogViewModel
-                {
-                    OpenWebsiteCommand =
-                        new StartProcessCommand(mMessageBroker, new ProcessStarter(mMessageBroker))
-                };
-
-            return notSupportedVersionDialogViewModel;
+            return new NotSupportedVersionDialogViewModel
+            {
+                OpenWebsiteCommand =
+                    new StartProcessCommand(mMessageBroker, new ProcessStarter(mMessageBroker))
+            };
         }
 
         /// <summary>
@@ -434,7 +416,7 @@ namespace FenvaRia.Licensing.Wizard.Helper.Factory
         {
             // A new dialog view model and new negotiators are created on every call.
             return new MultipleLicenceKeysEntryDialogViewModel(productKeyActivationViewModel, this, mMessageBroker,
-                mDialogPresenter, new EmsNegotiator(new EmsServer(new HttpCommunicator(Properties.Default.ServerUrl))),
+                mDialogPresenter, new EmsNegotiator(new EmsServer(new HttpCommunicator(Settings.Default.ServerUrl))),
                 new HaspNegotiator(new HaspCaller()));
         }
 

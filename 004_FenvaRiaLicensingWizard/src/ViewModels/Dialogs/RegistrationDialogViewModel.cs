@@ -121,7 +121,7 @@ public class RegistrationDialogViewModel : ViewModelBase, IRegistrationDialogVie
             };
 
             // The command parameter is ignored, and cancelling only raises Closing.
-            yield return new ActionItem(oo =>
+            yield return new ActionItem(obj =>
             {
                 InvokeClosing();
             }, StringResources.DialogActionItemCancel)
